@@ -1,0 +1,13 @@
+using System.Text;
+
+namespace CsvImport
+{
+    /// <summary>
+    /// Supplies the field delimiter and text encoding used to read an import file.
+    /// </summary>
+    public interface LocaleSettings
+    {
+        char ListDelim { get; }
+        Encoding LocaleEncoding { get; }
+    }
+}
