@@ -1,0 +1,12 @@
+namespace CDispAnl.My
+{
+    internal sealed partial class MySettings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static MySettings defaultInstance = ((MySettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new MySettings())));
+
+        public static MySettings Default
+        {
+            get { return defaultInstance; }
+        }
+    }
+}
