@@ -126,14 +126,14 @@ namespace CDispAnl
             get { return (double[,])ss2.Clone(); }
         }
 
-        public double[] AvgCellsArr
+        public double[,,] AvgCellsArr
         {
-            get { return (double[])xx.Clone(); }
+            get { return (double[,,])xx.Clone(); }
         }
 
-        public double[] DispCellsArr
+        public double[,,] DispCellsArr
         {
-            get { return (double[])xxd.Clone(); }
+            get { return (double[,,])xxd.Clone(); }
         }
 
         public int[,] FreeDegreeTwoFactArr
@@ -572,7 +572,7 @@ namespace CDispAnl
                 else
                 {
                     o = Math.Pow(f, checked(l - 1) / 2);
-                    c = checked((long)Math.Round(c * o * l)) / b;
+                    c = c * o * l / b;
                     d = d * o + e * f * (o - 1.0) / (f - 1.0);
                 }
 

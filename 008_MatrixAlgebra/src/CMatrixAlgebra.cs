@@ -286,8 +286,8 @@ namespace MatrixAlgebra
                     // remains, so the last pivot is never checked.
                     if (Math.Abs(SourceMatrix[i, i]) < 1e-11)
                     {
-                        // This early return skips the restore loop below, so SourceMatrix is left
-                        // partly overwritten with LU values.
+                        // The caller's matrix is restored before this early return.
+                        Array.Copy(eventArray, SourceMatrix, eventArray.Length);
                         return 0;
                     }
                     else
