@@ -601,7 +601,7 @@ namespace DEA
             // Установить параметры библиотеки
             dc.put_TaskType(tme);
             dc.setDimTask(a, n);
-            if (tme == TaskTypeE.tInputCCRMix || tme == TaskTypeE.tOutputCCRMix)
+            if (tme == TaskTypeE.tteInputCCRMix || tme == TaskTypeE.tteOutputCCRMix)
                 dc.setDimData2(a);
 
             // Each parameter's solver role is computed for this task type before its column is
@@ -621,7 +621,7 @@ namespace DEA
                 // Remembers where each (unit, parameter) cell sits in _vals. Cells that were never
                 // set default to 0, which points at the first entry.
                 idx[val.InxObj, val.InxPrm] = i;
-                if (tme == TaskTypeE.tInputCCRMix || tme == TaskTypeE.tOutputCCRMix)
+                if (tme == TaskTypeE.tteInputCCRMix || tme == TaskTypeE.tteOutputCCRMix)
                 {
                     // Takes _vals2 at the same position i, so _vals2 must be at least as long as
                     // _vals and in the same order.
@@ -630,7 +630,7 @@ namespace DEA
                 }
             }
 
-            if (tme == TaskTypeE.tInputCCRMix || tme == TaskTypeE.tOutputCCRMix)
+            if (tme == TaskTypeE.tteInputCCRMix || tme == TaskTypeE.tteOutputCCRMix)
             {
                 dc.setInxData2(this._inx2);
             }

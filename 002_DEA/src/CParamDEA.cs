@@ -62,17 +62,17 @@ namespace DEA
       {
         // In these tasks output parameters keep tVarTypeIn. Other parameters become Out if
         // controlled, otherwise Link.
-        case TaskTypeE.ttBCC:
-        case TaskTypeE.ttCCR:
-        case TaskTypeE.ttCCRMix:
+        case TaskTypeE.tteInputBCC:
+        case TaskTypeE.tteInputCCR:
+        case TaskTypeE.tteInputCCRMix:
           if (_isOut) return;
           if (_isCtrl) _tpy = VarType.tVarTypeOut;
           else _tpy = VarType.tVarTypeLink;
           break;
         // Here the rule is reversed: output parameters become Out or Link, and the rest stay In.
-        case TaskTypeE.ttBCI:
-        case TaskTypeE.ttCCI:
-        case TaskTypeE.ttCCIMix:
+        case TaskTypeE.tteOutputBCC:
+        case TaskTypeE.tteOutputCCR:
+        case TaskTypeE.tteOutputCCRMix:
           if (_isOut)
           {
             if (_isCtrl) _tpy = VarType.tVarTypeOut;

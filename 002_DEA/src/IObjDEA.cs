@@ -7,7 +7,7 @@ namespace DEA
     {
         // Свойства
         int IDobj { get; }
-        string Name { get; }
+        string Name { get; set; }
 
         // Методы
         int[] getPeerInxsArr();

@@ -1,5 +1,5 @@
 namespace DeaLibDN {
-class DeaCCR : Dea {
+partial class DeaCCR : Dea {
 	/// <summary>
 	/// Replaces any _ideals the base built with a countDmu x countVar array. If anything throws,
 	/// the base is disposed.

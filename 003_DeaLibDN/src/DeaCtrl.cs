@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The Main Control Class
 /// </summary>
-public class DeaCtrl : IDisposable {
+public partial class DeaCtrl : IDisposable {
 	unsafe C2DArray*	_data;		// -> Following / Previous
 	unsafe C2DArray*	_data2;	// -> Current
 	TaskTypeE			_tt;
