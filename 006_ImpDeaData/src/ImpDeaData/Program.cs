@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Program;
 
 namespace ImpDeaData {
     static class Program {
@@ -11,7 +12,7 @@ namespace ImpDeaData {
             Application.EnableVisualStyles();
             // Must come before any window is created, or it throws.
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new frmMain());
+            Application.Run(new frmWiz(new AppCtrl()));
         }
     }
 }

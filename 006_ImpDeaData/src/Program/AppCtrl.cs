@@ -58,7 +58,7 @@ namespace Program
         #region Handling files
         public bool OpenCsv(string fl)
         {
-            CsvImport.ImpCtrl ct = new ImpCtrl(fl);
+            CsvImport.ImportController ct = new ImportController(fl);
             try
             {
                 _rng = ct.parseFileToString();
