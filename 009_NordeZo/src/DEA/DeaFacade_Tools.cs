@@ -320,6 +320,27 @@ namespace DEA
         }
 
         /// <summary>
+        /// возвращает названия параметров, расширенные или обрезанные до globalPrmNameLength
+        /// </summary>
+        public string[] GetParamNames()
+        {
+            string[] names = new string[this.CountPrm];
+            for (int i = 0; i < this.CountPrm; i++)
+            {
+                names[i] = this._dFacade.getPrm(i).Name;
+                if (names[i].Length > DeaFacade_Tools.globalPrmNameLength)
+                {
+                    names[i] = names[i].Substring(0, DeaFacade_Tools.globalPrmNameLength);
+                }
+                else
+                {
+                    names[i] += new string(' ', DeaFacade_Tools.globalPrmNameLength - names[i].Length);
+                }
+            }
+            return names;
+        }
+
+        /// <summary>
         /// возвращает массив λ-весов, показывающих относительный вклад каждого эффективного объекта на рациональность и эффективность данного объекта
         /// </summary>
         public double[] GetLambdaForDmu(int inxDmu)
@@ -615,7 +636,7 @@ namespace DEA
 
             //текущая эффективность
             double currEff = effD[inxDmu];
-            if (taskType_local == DeaTaskType.CRS_Input || taskType_local == DeaTaskType.VRS_Input)
+            if (taskType_local == DeaTaskType.tInputCCR || taskType_local == DeaTaskType.tInputBCC)
             {
                 //независно от знака СУПЕРЭФФЕКТИВНОСТИ объекта
                 //если вес объекта больше допустимой близости (eps) то этот объект эффективен, эффективность =1
@@ -1060,7 +1081,7 @@ namespace DEA
 
             // Slacks are defined only for the four ordinary task types. Super tasks and any other
             // type get null, and callers that index into the result must not pass those types.
-            if ((DeaTaskType.CRS_Output != this._dTaskType) && (DeaTaskType.VRS_Output != this._dTaskType) && (DeaTaskType.CRS_Input != this._dTaskType) && (DeaTaskType.VRS_Input != this._dTaskType))
+            if ((DeaTaskType.tOutputCCR != this._dTaskType) && (DeaTaskType.tOutputBCC != this._dTaskType) && (DeaTaskType.tInputCCR != this._dTaskType) && (DeaTaskType.tInputBCC != this._dTaskType))
             {
                 return null;
             }
@@ -1069,7 +1090,7 @@ namespace DEA
             {
                 if (this.IsBest(i) == false)//если объект неэффективный, то рассчитываем слэки
                 {
-                    if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.VRS_Input)//если ДЕА = 0 или 3
+                    if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tInputBCC)//если ДЕА = 0 или 3
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1099,7 +1120,7 @@ namespace DEA
                         }
                     }
                     //ВНИМАНИЕ!!
-                    else if (this._dTaskType == DeaTaskType.CRS_Output || this._dTaskType == DeaTaskType.VRS_Output)//если ДЕА = 1 или 4
+                    else if (this._dTaskType == DeaTaskType.tOutputCCR || this._dTaskType == DeaTaskType.tOutputBCC)//если ДЕА = 1 или 4
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1155,7 +1176,7 @@ namespace DEA
 
             // Returns null for any task type other than the four ordinary ones, the same rule as
             // GetSlacks.
-            if ((DeaTaskType.CRS_Output != this._dTaskType) && (DeaTaskType.VRS_Output != this._dTaskType) && (DeaTaskType.CRS_Input != this._dTaskType) && (DeaTaskType.VRS_Input != this._dTaskType))
+            if ((DeaTaskType.tOutputCCR != this._dTaskType) && (DeaTaskType.tOutputBCC != this._dTaskType) && (DeaTaskType.tInputCCR != this._dTaskType) && (DeaTaskType.tInputBCC != this._dTaskType))
             {
                 return null;
             }
@@ -1166,7 +1187,7 @@ namespace DEA
                 if (this.IsBest(i) == false)
                 {
                     //ВНИМАНИЕ!!
-                    if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.VRS_Input)//если ДЕА = 0 или 3
+                    if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tInputBCC)//если ДЕА = 0 или 3
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1190,7 +1211,7 @@ namespace DEA
                             }
                         }
                     }
-                    else if (this._dTaskType == DeaTaskType.CRS_Output || this._dTaskType == DeaTaskType.VRS_Output)//если ДЕА = 1 или 4
+                    else if (this._dTaskType == DeaTaskType.tOutputCCR || this._dTaskType == DeaTaskType.tOutputBCC)//если ДЕА = 1 или 4
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1261,7 +1282,7 @@ namespace DEA
 
         /// <summary>
         /// Maps each super task type to its ordinary counterpart, then solves that model afresh.
-        /// For example, CRS_Super_Input is mapped to CRS_Input. Any other task type is passed
+        /// For example, tSuperInputCCR is mapped to tInputCCR. Any other task type is passed
         /// through unchanged.
         /// </summary>
         private List<int> GetEarlyBestList()
@@ -1270,21 +1291,21 @@ namespace DEA
             List<int> tmpBestList = new List<int>();
 
             DeaTaskType dTaskType_local = this._dTaskType;
-            if (this._dTaskType == DeaTaskType.CRS_Super_Input)
+            if (this._dTaskType == DeaTaskType.tSuperInputCCR)
             {
-                dTaskType_local = DeaTaskType.CRS_Input;
+                dTaskType_local = DeaTaskType.tInputCCR;
             }
-            else if (this._dTaskType == DeaTaskType.CRS_Super_Output)
+            else if (this._dTaskType == DeaTaskType.tSuperOutputCCR)
             {
-                dTaskType_local = DeaTaskType.CRS_Output;
+                dTaskType_local = DeaTaskType.tOutputCCR;
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Super_Input)
+            else if (this._dTaskType == DeaTaskType.tSuperInputBCC)
             {
-                dTaskType_local = DeaTaskType.VRS_Input;
+                dTaskType_local = DeaTaskType.tInputBCC;
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Super_Output)
+            else if (this._dTaskType == DeaTaskType.tSuperOutputBCC)
             {
-                dTaskType_local = DeaTaskType.VRS_Output;
+                dTaskType_local = DeaTaskType.tOutputBCC;
             }
 
             DeaFacade deaFacadeWithoutSuper = this.CreateTestDea_Internal(dTaskType_local);
@@ -1306,7 +1327,7 @@ namespace DEA
             // non-super task pays for that run.
             List<int> tmpBestList = GetEarlyBestList();
 
-            if ((this._dTaskType != DeaTaskType.CRS_Super_Input) && (this._dTaskType != DeaTaskType.VRS_Super_Input) && (this._dTaskType != DeaTaskType.CRS_Super_Output) && (this._dTaskType != DeaTaskType.VRS_Super_Output))
+            if ((this._dTaskType != DeaTaskType.tSuperInputCCR) && (this._dTaskType != DeaTaskType.tSuperInputBCC) && (this._dTaskType != DeaTaskType.tSuperOutputCCR) && (this._dTaskType != DeaTaskType.tSuperOutputBCC))
             {
                 return -1;
             }
@@ -1320,7 +1341,7 @@ namespace DEA
                 return 2;
             }
 
-            if (this._dTaskType == DeaTaskType.CRS_Super_Input || this._dTaskType == DeaTaskType.VRS_Super_Input)
+            if (this._dTaskType == DeaTaskType.tSuperInputCCR || this._dTaskType == DeaTaskType.tSuperInputBCC)
             {
                 // For input-oriented super tasks, a super-efficient unit must be efficient in the
                 // ordinary run and have a super score of at least 1 - dea_eps (0.999).
@@ -1335,7 +1356,7 @@ namespace DEA
                     return 0;
                 }
             }
-            else if (this._dTaskType == DeaTaskType.CRS_Super_Output || this._dTaskType == DeaTaskType.VRS_Super_Output)
+            else if (this._dTaskType == DeaTaskType.tSuperOutputCCR || this._dTaskType == DeaTaskType.tSuperOutputBCC)
             {
                 // For output-oriented super tasks the score test is reversed: a super-efficient
                 // unit must score below 0.999, because output scores read the other way round from
@@ -1525,7 +1546,7 @@ namespace DEA
             double[,] slacks = new double[this.CountDmu, this.CountPrm];    // слэки - строки, строки параметры
 
             // проверка, что вызвали для СУПЕРДЕА
-            if ((this._dTaskType != DeaTaskType.CRS_Super_Output) && (this._dTaskType != DeaTaskType.VRS_Super_Output) && (this._dTaskType != DeaTaskType.CRS_Super_Input) && (this._dTaskType != DeaTaskType.VRS_Super_Input))
+            if ((this._dTaskType != DeaTaskType.tSuperOutputCCR) && (this._dTaskType != DeaTaskType.tSuperOutputBCC) && (this._dTaskType != DeaTaskType.tSuperInputCCR) && (this._dTaskType != DeaTaskType.tSuperInputBCC))
             {
                 return null;
             }
@@ -1542,7 +1563,7 @@ namespace DEA
                 }
                 else
                 {
-                    if (this._dTaskType == DeaTaskType.CRS_Super_Input || this._dTaskType == DeaTaskType.VRS_Super_Input)//если ДЕА = 0 или 3
+                    if (this._dTaskType == DeaTaskType.tSuperInputCCR || this._dTaskType == DeaTaskType.tSuperInputBCC)//если ДЕА = 0 или 3
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1562,7 +1583,7 @@ namespace DEA
                         }
                     }
                     // для выходов мы берем слэки, которые получены при решениии задачи с конусом
-                    else if (this._dTaskType == DeaTaskType.CRS_Super_Output || this._dTaskType == DeaTaskType.VRS_Super_Output)//если ДЕА = 1 или 4
+                    else if (this._dTaskType == DeaTaskType.tSuperOutputCCR || this._dTaskType == DeaTaskType.tSuperOutputBCC)//если ДЕА = 1 или 4
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1601,7 +1622,7 @@ namespace DEA
             double[,] targWithout = new double[this.CountDmu, this.CountPrm];
             // Null for non-super tasks. Outliers (code 2) keep their source values, as in
             // GetSuperTargets.
-            if ((this._dTaskType != DeaTaskType.CRS_Super_Output) && (this._dTaskType != DeaTaskType.VRS_Super_Output) && (this._dTaskType != DeaTaskType.CRS_Super_Input) && (this._dTaskType != DeaTaskType.VRS_Super_Input))
+            if ((this._dTaskType != DeaTaskType.tSuperOutputCCR) && (this._dTaskType != DeaTaskType.tSuperOutputBCC) && (this._dTaskType != DeaTaskType.tSuperInputCCR) && (this._dTaskType != DeaTaskType.tSuperInputBCC))
             {
                 return null;
             }
@@ -1616,7 +1637,7 @@ namespace DEA
                 }
                 else
                 {
-                    if (this._dTaskType == DeaTaskType.CRS_Super_Input || this._dTaskType == DeaTaskType.VRS_Super_Input)//если ДЕА = 0 или 3
+                    if (this._dTaskType == DeaTaskType.tSuperInputCCR || this._dTaskType == DeaTaskType.tSuperInputBCC)//если ДЕА = 0 или 3
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1636,7 +1657,7 @@ namespace DEA
                             }
                         }
                     }
-                    else if (this._dTaskType == DeaTaskType.CRS_Super_Output || this._dTaskType == DeaTaskType.VRS_Super_Output)//если ДЕА = 1 или 4
+                    else if (this._dTaskType == DeaTaskType.tSuperOutputCCR || this._dTaskType == DeaTaskType.tSuperOutputBCC)//если ДЕА = 1 или 4
                     {
                         //перебираем параметры
                         for (int j = 0; j < this.CountPrm; j++)
@@ -1795,14 +1816,14 @@ namespace DEA
         public double GetEfficiencyPercentage(double efficiency, DeaTaskType dTaskType_local)
         {
             double result = 0;
-            if (dTaskType_local == DeaTaskType.CRS_Input || dTaskType_local == DeaTaskType.VRS_Input || dTaskType_local == DeaTaskType.CRS_Super_Input || dTaskType_local == DeaTaskType.VRS_Super_Input)
+            if (dTaskType_local == DeaTaskType.tInputCCR || dTaskType_local == DeaTaskType.tInputBCC || dTaskType_local == DeaTaskType.tSuperInputCCR || dTaskType_local == DeaTaskType.tSuperInputBCC)
             {
                 // Input-oriented scores are already in [0,1] (or above 1 in super runs), so they
                 // are just scaled. For example, 0.8 gives 80%, and a super score of 1.2 gives
                 // 120%.
                 result = efficiency * 100;
             }
-            else if (dTaskType_local == DeaTaskType.CRS_Output || dTaskType_local == DeaTaskType.VRS_Output || dTaskType_local == DeaTaskType.CRS_Super_Output || dTaskType_local == DeaTaskType.VRS_Super_Output)
+            else if (dTaskType_local == DeaTaskType.tOutputCCR || dTaskType_local == DeaTaskType.tOutputBCC || dTaskType_local == DeaTaskType.tSuperOutputCCR || dTaskType_local == DeaTaskType.tSuperOutputBCC)
             {
                 // Output-oriented scores are the expansion factor φ ≥ 1, so the percentage is
                 // 100/φ. For example, φ = 1.25 gives 80%. A score of 0 gives infinity. Task types
@@ -1844,7 +1865,7 @@ namespace DEA
         /// </summary>
         public string[] GetShortStatus()
         {
-            if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.VRS_Input || this._dTaskType == DeaTaskType.CRS_Output || this._dTaskType == DeaTaskType.VRS_Output)
+            if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tInputBCC || this._dTaskType == DeaTaskType.tOutputCCR || this._dTaskType == DeaTaskType.tOutputBCC)
             {
                 string[] stss = new string[this.CountDmu];
                 List<int> bstList = this.GetBestList();
@@ -3383,7 +3404,7 @@ namespace DEA
 
             // Ordinary tasks report efficient and inefficient counts. Super tasks report
             // super-efficient and super-inefficient counts, so outliers appear in neither.
-            if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.VRS_Input || this._dTaskType == DeaTaskType.CRS_Output || this._dTaskType == DeaTaskType.VRS_Output)
+            if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tInputBCC || this._dTaskType == DeaTaskType.tOutputCCR || this._dTaskType == DeaTaskType.tOutputBCC)
             {
                 string s7 = NordeZo.AppCtrl.ResString("proc_1490_");
                 currReport.Add(this.CreateHeader(this.CountDmu + 3, 0, s7));
@@ -3393,7 +3414,7 @@ namespace DEA
                 currReport.Add(this.CreateHeader(this.CountDmu + 3, 2, s8));
                 currReport.Add(this.CreateElementN(this.CountDmu + 3, 3, poorList.Count));
             }
-            else if (this._dTaskType == DeaTaskType.CRS_Super_Input || this._dTaskType == DeaTaskType.VRS_Super_Input || this._dTaskType == DeaTaskType.CRS_Super_Output || this._dTaskType == DeaTaskType.VRS_Super_Output)
+            else if (this._dTaskType == DeaTaskType.tSuperInputCCR || this._dTaskType == DeaTaskType.tSuperInputBCC || this._dTaskType == DeaTaskType.tSuperOutputCCR || this._dTaskType == DeaTaskType.tSuperOutputBCC)
             {
                 string s9 = NordeZo.AppCtrl.ResString("proc_1510_");
                 currReport.Add(this.CreateHeader(this.CountDmu + 3, 0, s9));
@@ -3596,27 +3617,27 @@ namespace DEA
             string[] paramNames = this.GetParamNames();
 
             //модель с другим типом масштаба
-            DeaTaskType otherTaskType = DeaTaskType.VRS_NonOriented;
+            DeaTaskType otherTaskType = DeaTaskType.tAdditional;
             // CRS and VRS are swapped while the orientation is kept, so the comparison differs
             // only in returns to scale.
-            if (this._dTaskType == DeaTaskType.CRS_Input)
+            if (this._dTaskType == DeaTaskType.tInputCCR)
             {
-                otherTaskType = DeaTaskType.VRS_Input;
+                otherTaskType = DeaTaskType.tInputBCC;
             }
-            else if (this._dTaskType == DeaTaskType.CRS_Output)
+            else if (this._dTaskType == DeaTaskType.tOutputCCR)
             {
-                otherTaskType = DeaTaskType.VRS_Output;
+                otherTaskType = DeaTaskType.tOutputBCC;
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Input)
+            else if (this._dTaskType == DeaTaskType.tInputBCC)
             {
-                otherTaskType = DeaTaskType.CRS_Input;
+                otherTaskType = DeaTaskType.tInputCCR;
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Output)
+            else if (this._dTaskType == DeaTaskType.tOutputBCC)
             {
-                otherTaskType = DeaTaskType.CRS_Output;
+                otherTaskType = DeaTaskType.tOutputCCR;
             }
             // The comparison model is solved here. For any task type other than the four ordinary
-            // ones, the default VRS_NonOriented is used, and the CRS/VRS arrays below then stay at
+            // ones, the default tAdditional is used, and the CRS/VRS arrays below then stay at
             // their zero-filled defaults.
             DeaFacade otherFacade = this.CreateTestDea_Internal(otherTaskType);
 
@@ -3627,14 +3648,14 @@ namespace DEA
 
             // The current facade always provides one side and the freshly solved otherFacade the
             // other. Which side is CRS depends on the current task type.
-            if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.CRS_Output)
+            if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tOutputCCR)
             {
                 effPrcCrs = this.GetEfficienciesPercent(this._dTaskType);
                 targCrs = this.GetTargets();
                 effPrcVrs = this.GetEfficienciesPercent(otherTaskType);
                 targVrs = this.GetTargets_Internal(otherFacade);
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Input || this._dTaskType == DeaTaskType.VRS_Output)
+            else if (this._dTaskType == DeaTaskType.tInputBCC || this._dTaskType == DeaTaskType.tOutputBCC)
             {
                 effPrcCrs = this.GetEfficienciesPercent(otherTaskType);
                 targCrs = this.GetTargets_Internal(otherFacade);
@@ -3731,22 +3752,22 @@ namespace DEA
             string[] names = this.GetUnitNamesArray();
 
             //модель с другим типом масштаба
-            DeaTaskType otherTaskType = DeaTaskType.VRS_NonOriented;
-            if (this._dTaskType == DeaTaskType.CRS_Input)
+            DeaTaskType otherTaskType = DeaTaskType.tAdditional;
+            if (this._dTaskType == DeaTaskType.tInputCCR)
             {
-                otherTaskType = DeaTaskType.VRS_Input;
+                otherTaskType = DeaTaskType.tInputBCC;
             }
-            else if (this._dTaskType == DeaTaskType.CRS_Output)
+            else if (this._dTaskType == DeaTaskType.tOutputCCR)
             {
-                otherTaskType = DeaTaskType.VRS_Output;
+                otherTaskType = DeaTaskType.tOutputBCC;
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Input)
+            else if (this._dTaskType == DeaTaskType.tInputBCC)
             {
-                otherTaskType = DeaTaskType.CRS_Input;
+                otherTaskType = DeaTaskType.tInputCCR;
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Output)
+            else if (this._dTaskType == DeaTaskType.tOutputBCC)
             {
-                otherTaskType = DeaTaskType.CRS_Output;
+                otherTaskType = DeaTaskType.tOutputCCR;
             }
             DeaFacade otherFacade = this.CreateTestDea_Internal(otherTaskType);
 
@@ -3758,7 +3779,7 @@ namespace DEA
             string[] statusVrs = new string[this.CountDmu];
             List<int> otherBestList = new List<int>();
 
-            if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.CRS_Output)
+            if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tOutputCCR)
             {
                 effCrs = this._dFacade.getEffArr();
                 effPrcCrs = this.GetEfficienciesPercent(this._dTaskType);
@@ -3770,7 +3791,7 @@ namespace DEA
                 // model uses GetLongStatus.
                 statusVrs = this.GetStatusSimple_Internal(otherBestList);
             }
-            else if (this._dTaskType == DeaTaskType.VRS_Input || this._dTaskType == DeaTaskType.VRS_Output)
+            else if (this._dTaskType == DeaTaskType.tInputBCC || this._dTaskType == DeaTaskType.tOutputBCC)
             {
                 effCrs = otherFacade.getEffArr();
                 effPrcCrs = this.GetEfficienciesPercent(otherTaskType);
@@ -3844,7 +3865,7 @@ namespace DEA
                 // Input-oriented scores are ≤ 1, so scale efficiency is CRS/VRS. Output scores are
                 // ≥ 1, so the ratio is inverted, VRS/CRS, to keep it in (0,1]. For example, CRS
                 // 1.25 and VRS 1.1 give 0.88.
-                if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.VRS_Input || this._dTaskType == DeaTaskType.VRS_Super_Input || this._dTaskType == DeaTaskType.CRS_Super_Input)
+                if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tInputBCC || this._dTaskType == DeaTaskType.tSuperInputBCC || this._dTaskType == DeaTaskType.tSuperInputCCR)
                 {
                     currReport.Add(this.CreateElementN(i + 1, 7, Math.Round(effCrs[i] / effVrs[i], 3)));
                 }
@@ -4064,7 +4085,7 @@ namespace DEA
 
         public string[] GetLongStatus()
         {
-            if (this._dTaskType == DeaTaskType.CRS_Input || this._dTaskType == DeaTaskType.VRS_Input || this._dTaskType == DeaTaskType.CRS_Output || this._dTaskType == DeaTaskType.VRS_Output)
+            if (this._dTaskType == DeaTaskType.tInputCCR || this._dTaskType == DeaTaskType.tInputBCC || this._dTaskType == DeaTaskType.tOutputCCR || this._dTaskType == DeaTaskType.tOutputBCC)
             {
                 string[] stss = new string[this.CountDmu];
                 List<int> bstList = this.GetBestList();

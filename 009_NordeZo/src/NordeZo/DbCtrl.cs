@@ -27,7 +27,7 @@ namespace NordeZo
 
         public DbCtrl()
         {
-            _Db = new OleDbConnection();
+            // соединение создается при первом открытии базы (openDb)
         }
         
         public OleDbConnection RefDb
@@ -56,6 +56,11 @@ namespace NordeZo
         /// </returns>
         public bool openDb(string dbFullName)
         {
+            if (_Db == null)
+            {
+                _Db = new OleDbConnection();
+            }
+
             //если база уже открыта - закрываем
             if (_Db.State == ConnectionState.Open)
             {
@@ -128,7 +133,7 @@ namespace NordeZo
         /// </summary>
         public void closeDb()
         {
-            if (_Db.State == ConnectionState.Open)
+            if (_Db != null && _Db.State == ConnectionState.Open)
             {
                 _Db.Close();
             }
@@ -137,7 +142,7 @@ namespace NordeZo
         {
             get
             {
-                return _Db.State == ConnectionState.Open;
+                return _Db != null && _Db.State == ConnectionState.Open;
             }
         }
     }

@@ -30,7 +30,7 @@ namespace NordeZo {
 
             // Defaults: sequential strategy, base period index 0, and a shift of one period
             // between compared periods.
-            _malmCalcStrategy = CalcStrategy.SequentialEffectivnes;
+            _malmCalcStrategy = CalcStrategy.AdjacentBase;
             _malmNewPeriodShiftValue = 1;
             _malmInxBasePeriod = 0;
         }

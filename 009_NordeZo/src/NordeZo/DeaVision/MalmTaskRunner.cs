@@ -214,9 +214,8 @@ namespace NordeZo.DeaVision
         }
 
         /// <summary>
-        /// Pairs every source object with its period and DMU parts. Only the piece between the
-        /// first and second "_" becomes PureDmuName: "2019_A_B" gives "A". The rebuild methods
-        /// instead keep everything after the first "_" ("A_B").
+        /// Pairs every source object with its period and DMU parts. Everything after the first "_"
+        /// becomes PureDmuName, as in the rebuild methods: "2019_A_B" gives "A_B".
         /// </summary>
         private List<PairTimeObject> GetPairsTimeDmu(DEA.CDEA sourceDeaTask)
         {
@@ -230,9 +229,9 @@ namespace NordeZo.DeaVision
                 string[] arstrSplited = nameDmu.Split(strSplitTimeAndOrg, StringSplitOptions.None);
 
                 string tpName = arstrSplited[0];
-                // A name without "_" gives a one-element array, and reading index 1 throws
-                // IndexOutOfRangeException.
-                string pureDmuName = arstrSplited[1];
+                // A name without "_" is shorter than "period_", and Substring throws
+                // ArgumentOutOfRangeException.
+                string pureDmuName = nameDmu.Substring((tpName + strSplitTimeAndOrg[0]).Length, nameDmu.Length - (tpName + strSplitTimeAndOrg[0]).Length);
 
                 PairTimeObject clsTmp = new PairTimeObject();
                 clsTmp.DmuNameInSourceDea = nameDmu;
@@ -718,7 +717,7 @@ namespace NordeZo.DeaVision
 
             List<string> lstTimeU = new List<string>(newTimePeriodNamesOfDori);
 
-            if (malmCalcStrategy == DEA.CalcStrategy.MalmFixedBase)
+            if (malmCalcStrategy == DEA.CalcStrategy.CalcFromeBase)
             {
                 // The fixed-base path replaces lstTimeU with the reordered period names, base
                 // period first. Other strategies keep the original order.
@@ -738,11 +737,11 @@ namespace NordeZo.DeaVision
             // If InOut is neither Input nor Output, InputOrOutputTask keeps the CMalmCtrl default.
             if (_usrOpt.InOut == DeaInputOrOutput.Input)
             {
-                newMalmRawTask.InputOrOutputTask = DEA.MalmInOrOut.Input;
+                newMalmRawTask.InputOrOutputTask = DEA.MalmInOrOut.MalmInput;
             }
             else if (_usrOpt.InOut == DeaInputOrOutput.Output)
             {
-                newMalmRawTask.InputOrOutputTask = DEA.MalmInOrOut.Output;
+                newMalmRawTask.InputOrOutputTask = DEA.MalmInOrOut.MalmOutput;
             }
 
             // Run must finish before any writer calls getRes, because all five files read its
@@ -763,15 +762,15 @@ namespace NordeZo.DeaVision
             string extension = "";
             // The file-name suffix carries the base period or the shift. SaveMalmTermsToRpt later
             // recovers that value from the index file name.
-            if (newMalmRawTask.Strategy == DEA.CalcStrategy.MalmFixedBase)
+            if (newMalmRawTask.Strategy == DEA.CalcStrategy.CalcFromeBase)
             {
                 extension = "FixedBase_BasePeriod_" + basePeriodName;
             }
-            else if (newMalmRawTask.Strategy == DEA.CalcStrategy.MalmAdjacentBase)
+            else if (newMalmRawTask.Strategy == DEA.CalcStrategy.AdjacentBase)
             {
                 extension = "AdjacentBase";
             }
-            else if (newMalmRawTask.Strategy == DEA.CalcStrategy.MalmSeasonal)
+            else if (newMalmRawTask.Strategy == DEA.CalcStrategy.Seasonal)
             {
                 extension = "Seasonal_ShiftValue_" + newMalmRawTask.ShiftValue.ToString();
             }
@@ -860,14 +859,14 @@ namespace NordeZo.DeaVision
 
                 string strPeriodTminus1 = "";
                 string strPeriodT = "";
-                if (malmTask.Strategy == DEA.CalcStrategy.MalmFixedBase)
+                if (malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase)
                 {
                     // Fixed base: "t-1" is always the first name in the list (the base) and "t"
                     // moves forward by one per pair.
                     strPeriodTminus1 = "\"" + lstTimePeriodNames[0] + "\"";
                     strPeriodT = "\"" + lstTimePeriodNames[itime + malmTask.ShiftValue] + "\"";
                 }
-                else if (malmTask.Strategy == DEA.CalcStrategy.MalmSeasonal || malmTask.Strategy == DEA.CalcStrategy.MalmAdjacentBase)
+                else if (malmTask.Strategy == DEA.CalcStrategy.Seasonal || malmTask.Strategy == DEA.CalcStrategy.AdjacentBase)
                 {
                     // Adjacent and seasonal: a pair compares period i with period i+ShiftValue in
                     // list order.
@@ -1014,12 +1013,12 @@ namespace NordeZo.DeaVision
 
                 string strPeriodTminus1 = "";
                 string strPeriodT = "";
-                if (malmTask.Strategy == DEA.CalcStrategy.MalmFixedBase)
+                if (malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase)
                 {
                     strPeriodTminus1 = "\"" + lstPeriodNames[0] + "\"";
                     strPeriodT = "\"" + lstPeriodNames[itime + malmTask.ShiftValue] + "\"";
                 }
-                else if (malmTask.Strategy == DEA.CalcStrategy.MalmSeasonal || malmTask.Strategy == DEA.CalcStrategy.MalmAdjacentBase)
+                else if (malmTask.Strategy == DEA.CalcStrategy.Seasonal || malmTask.Strategy == DEA.CalcStrategy.AdjacentBase)
                 {
                     strPeriodTminus1 = "\"" + lstPeriodNames[itime] + "\"";
                     strPeriodT = "\"" + lstPeriodNames[itime + malmTask.ShiftValue] + "\"";
@@ -1048,12 +1047,12 @@ namespace NordeZo.DeaVision
                     string VRS_EtT = (innerValT.BCCzb).ToString(hiddenStrForStr);
                     string VRS_EtTplus1 = (innerValT.BCCzc).ToString(hiddenStrForStr);
 
-                    CRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtTplus1_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtT_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
-                    VRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    VRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtT = CRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtTplus1 = CRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtTplus1_EtT = CRS_EtTplus1_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtT_EtTplus1 = CRS_EtT_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    VRS_EtT = VRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    VRS_EtTplus1 = VRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
 
 
 
@@ -1131,17 +1130,17 @@ namespace NordeZo.DeaVision
             // Index 4 is read only for fixed base and seasonal; the adjacent file name has fewer
             // pieces and is never indexed.
             int internalInx = 4;
-            if (malmTask.Strategy == DEA.CalcStrategy.MalmFixedBase)
+            if (malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase)
             {
                 // fixed base
                 hdrExtension = strMalmStrategyName + ": " + strFixedBaseStrategy + " " + splitFileNames[internalInx];
             }
-            else if (malmTask.Strategy == DEA.CalcStrategy.MalmAdjacentBase)
+            else if (malmTask.Strategy == DEA.CalcStrategy.AdjacentBase)
             {
                 // adjacent
                 hdrExtension = strMalmStrategyName + ": " + strAdjacentBaseStrategy;
             }
-            else if (malmTask.Strategy == DEA.CalcStrategy.MalmSeasonal)
+            else if (malmTask.Strategy == DEA.CalcStrategy.Seasonal)
             {
                 // seasonal (biennial)
                 hdrExtension = strMalmStrategyName + ": " + strSlidingBaseStrategy + " " + strMalmTypeName + " " + splitFileNames[internalInx];
@@ -1430,12 +1429,12 @@ namespace NordeZo.DeaVision
 
                 string strPeriodTminus1 = "";
                 string strPeriodT = "";
-                if (malmTask.Strategy == DEA.CalcStrategy.MalmFixedBase)
+                if (malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase)
                 {
                     strPeriodTminus1 = lstTimePeriodNames[0];
                     strPeriodT = lstTimePeriodNames[itime + malmTask.ShiftValue];
                 }
-                else if (malmTask.Strategy == DEA.CalcStrategy.MalmSeasonal || malmTask.Strategy == DEA.CalcStrategy.MalmAdjacentBase)
+                else if (malmTask.Strategy == DEA.CalcStrategy.Seasonal || malmTask.Strategy == DEA.CalcStrategy.AdjacentBase)
                 {
                     strPeriodTminus1 = lstTimePeriodNames[itime];
                     strPeriodT = lstTimePeriodNames[itime + malmTask.ShiftValue];
@@ -1483,12 +1482,12 @@ namespace NordeZo.DeaVision
                     string VRS_EtT = (innerValT.BCCzb).ToString(hiddenStrForStr);
                     string VRS_EtTplus1 = (innerValT.BCCzc).ToString(hiddenStrForStr);
 
-                    CRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtTplus1_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtT_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
-                    VRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    VRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtT = CRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtTplus1 = CRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtTplus1_EtT = CRS_EtTplus1_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtT_EtTplus1 = CRS_EtT_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    VRS_EtT = VRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    VRS_EtTplus1 = VRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
 
 
                     stream.Write(objName);
@@ -1547,22 +1546,22 @@ namespace NordeZo.DeaVision
                             {
                                 double innerDval = concreteVal.Val;
                                 string innerSval = innerDval.ToString(hiddenStrForStr);
-                                innerSval.Replace('.', Convert.ToChar(decimalSeparator));
+                                innerSval = innerSval.Replace('.', Convert.ToChar(decimalSeparator));
 
                                 lstHeaderDataTCurrent.Add(innerSval);
                                 break;
                             }
                         }
 
-                        for (int ifind = 0; ifind < malmTask.CountVal(itime); ifind++)
+                        for (int ifind = 0; ifind < malmTask.CountVal(malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase ? 0 : itime); ifind++)
                         {
-                            DEA.CValDEA concreteVal = malmTask.ValItem(itime, ifind);
+                            DEA.CValDEA concreteVal = malmTask.ValItem(malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase ? 0 : itime, ifind);
 
                             if (concreteVal.InxObj == iobj && concreteVal.InxPrm == iprm)
                             {
                                 double innerDval = concreteVal.Val;
                                 string innerSval = innerDval.ToString(hiddenStrForStr);
-                                innerSval.Replace('.', Convert.ToChar(decimalSeparator));
+                                innerSval = innerSval.Replace('.', Convert.ToChar(decimalSeparator));
 
                                 lstHeaderDataMinus1Current.Add(innerSval);
                                 break;
@@ -1718,12 +1717,12 @@ namespace NordeZo.DeaVision
 
                 string strPeriodTminus1 = "";
                 string strPeriodT = "";
-                if (malmTask.Strategy == DEA.CalcStrategy.MalmFixedBase)
+                if (malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase)
                 {
                     strPeriodTminus1 = lstTimePeriodNames[0];
                     strPeriodT = lstTimePeriodNames[itimeT + malmTask.ShiftValue];
                 }
-                else if (malmTask.Strategy == DEA.CalcStrategy.MalmSeasonal || malmTask.Strategy == DEA.CalcStrategy.MalmAdjacentBase)
+                else if (malmTask.Strategy == DEA.CalcStrategy.Seasonal || malmTask.Strategy == DEA.CalcStrategy.AdjacentBase)
                 {
                     strPeriodTminus1 = lstTimePeriodNames[itimeT];
                     strPeriodT = lstTimePeriodNames[itimeT + malmTask.ShiftValue];
@@ -1766,12 +1765,12 @@ namespace NordeZo.DeaVision
                     string VRS_EtTplus1 = (innerValT.BCCzc).ToString(hiddenStrForStr);
 
 
-                    CRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtTplus1_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    CRS_EtT_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
-                    VRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
-                    VRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtT = CRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtTplus1 = CRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtTplus1_EtT = CRS_EtTplus1_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    CRS_EtT_EtTplus1 = CRS_EtT_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
+                    VRS_EtT = VRS_EtT.Replace('.', Convert.ToChar(decimalSeparator));
+                    VRS_EtTplus1 = VRS_EtTplus1.Replace('.', Convert.ToChar(decimalSeparator));
 
 
 
@@ -1838,22 +1837,22 @@ namespace NordeZo.DeaVision
                             {
                                 double innerDval = concreteVal.Val;
                                 string innerSval = innerDval.ToString(hiddenStrForStr);
-                                innerSval.Replace('.', Convert.ToChar(decimalSeparator));
+                                innerSval = innerSval.Replace('.', Convert.ToChar(decimalSeparator));
 
                                 lstHeaderDataTCurrent.Add(innerSval);
                                 break;
                             }
                         }
 
-                        for (int ifind = 0; ifind < malmTask.CountVal(itimeT); ifind++)
+                        for (int ifind = 0; ifind < malmTask.CountVal(malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase ? 0 : itimeT); ifind++)
                         {
-                            DEA.CValDEA concreteVal = malmTask.ValItem(itimeT, ifind);
+                            DEA.CValDEA concreteVal = malmTask.ValItem(malmTask.Strategy == DEA.CalcStrategy.CalcFromeBase ? 0 : itimeT, ifind);
 
                             if (concreteVal.InxObj == iobj && concreteVal.InxPrm == iprm)
                             {
                                 double innerDval = concreteVal.Val;
                                 string innerSval = innerDval.ToString(hiddenStrForStr);
-                                innerSval.Replace('.', Convert.ToChar(decimalSeparator));
+                                innerSval = innerSval.Replace('.', Convert.ToChar(decimalSeparator));
 
                                 lstHeaderDataMinus1Current.Add(innerSval);
                                 break;

@@ -348,7 +348,7 @@ namespace NordeZo.DeaVision
                     {
                         if (restruct_complexLabels[j].IsResearched == false)
                         {
-                            double dist_temp = GetEuclidDistance(list_coordinatesForArrows[i].EndPoint.Coordinates, restruct_complexLabels[j].Arrow.EndPoint.Coordinates);
+                            double dist_temp = PackagesLib.MathEx.GetEuclidDistance(list_coordinatesForArrows[i].EndPoint.Coordinates, restruct_complexLabels[j].Arrow.EndPoint.Coordinates);
                             if (dist_temp < eps)
                             {
                                 {
@@ -603,16 +603,16 @@ namespace NordeZo.DeaVision
             // The box comes from the CCR globals for CCR task types and from the BCC globals for
             // BCC task types. Any other task type leaves the box at zero, and the slope division
             // further down then divides by zero.
-            if(deaTaskType == DEA.DeaTaskType.CCR_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.CCR_ONE_OBJ_UNLOAD || 
-                deaTaskType == DEA.DeaTaskType.CCR_SUPER_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.CCR_SUPER_ONE_OBJ_UNLOAD)
+            if(deaTaskType == DEA.DeaTaskType.tInputCCR || deaTaskType == DEA.DeaTaskType.tOutputCCR || 
+                deaTaskType == DEA.DeaTaskType.tSuperInputCCR || deaTaskType == DEA.DeaTaskType.tSuperOutputCCR)
             {
                 max_Temp_X = globalX_ccr;
                 max_Temp_Y = globalY_ccr;
                 max_Temp_Z = globalZ_ccr;
             }
             else
-                if(deaTaskType == DEA.DeaTaskType.BCC_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.BCC_ONE_OBJ_UNLOAD || 
-                    deaTaskType == DEA.DeaTaskType.BCC_SUPER_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.BCC_SUPER_ONE_OBJ_UNLOAD)
+                if(deaTaskType == DEA.DeaTaskType.tInputBCC || deaTaskType == DEA.DeaTaskType.tOutputBCC || 
+                    deaTaskType == DEA.DeaTaskType.tSuperInputBCC || deaTaskType == DEA.DeaTaskType.tSuperOutputBCC)
             {
                 max_Temp_X = globalX;
                 max_Temp_Y = globalY;
@@ -624,25 +624,25 @@ namespace NordeZo.DeaVision
             PackagesLib.CPolyVertex i_object_Coordinates = new PackagesLib.CPolyVertex();
             // Source arrays are chosen by task type. For a type matched by none of these branches
             // the unit stays at the origin.
-            if(deaTaskType == DEA.DeaTaskType.CCR_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.CCR_ONE_OBJ_UNLOAD)
+            if(deaTaskType == DEA.DeaTaskType.tInputCCR || deaTaskType == DEA.DeaTaskType.tOutputCCR)
             {
                 i_object_Coordinates.Coordinates[0] = CCRSource3D[currObject, 0];
                 i_object_Coordinates.Coordinates[1] = CCRSource3D[currObject, 1];
                 i_object_Coordinates.Coordinates[2] = CCRSource3D[currObject, 2];
             }
-            else if (deaTaskType == DEA.DeaTaskType.BCC_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.BCC_ONE_OBJ_UNLOAD)
+            else if (deaTaskType == DEA.DeaTaskType.tInputBCC || deaTaskType == DEA.DeaTaskType.tOutputBCC)
             {
                 i_object_Coordinates.Coordinates[0] = BCCSource3D[currObject, 0];
                 i_object_Coordinates.Coordinates[1] = BCCSource3D[currObject, 1];
                 i_object_Coordinates.Coordinates[2] = BCCSource3D[currObject, 2];
             }
-            else if(deaTaskType == DEA.DeaTaskType.CCR_SUPER_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.CCR_SUPER_ONE_OBJ_UNLOAD)
+            else if(deaTaskType == DEA.DeaTaskType.tSuperInputCCR || deaTaskType == DEA.DeaTaskType.tSuperOutputCCR)
             {
                 i_object_Coordinates.Coordinates[0] = CCRSuperSource3D[currObject, 0];
                 i_object_Coordinates.Coordinates[1] = CCRSuperSource3D[currObject, 1];
                 i_object_Coordinates.Coordinates[2] = CCRSuperSource3D[currObject, 2];
             }
-            else if(deaTaskType == DEA.DeaTaskType.BCC_SUPER_ONE_OBJ_LOAD || deaTaskType == DEA.DeaTaskType.BCC_SUPER_ONE_OBJ_UNLOAD)
+            else if(deaTaskType == DEA.DeaTaskType.tSuperInputBCC || deaTaskType == DEA.DeaTaskType.tSuperOutputBCC)
             {
                 i_object_Coordinates.Coordinates[0] = BCCSuperSource3D[currObject, 0];
                 i_object_Coordinates.Coordinates[1] = BCCSuperSource3D[currObject, 1];

@@ -1,7 +1,5 @@
-using AppStrings;
 using MatrixAlgebra;
 using RegressionModels;
-using Languages;
 
 
 namespace NordeZo.DeaVision

@@ -38,7 +38,7 @@ namespace NordeZo.DeaVision
 
             foreach (MalmIndex m in mIndexes)
             {
-                m.getIdeals(MalmTaskType.Task);
+                m.getIdeals(MalmTaskType.CCRzb);
             }
         }
     }
