@@ -45,12 +45,10 @@ namespace PackagesLib {
                 triangleByPlaneXOY.Ribs[i].EndPoint.Coordinates[0] = triangle.Ribs[i].EndPoint.Coordinates[0];
                 triangleByPlaneXOY.Ribs[i].EndPoint.Coordinates[1] = triangle.Ribs[i].EndPoint.Coordinates[2];
             }
-            // The full 3D point array is passed to the 2D test, so only the indexes that test
-            // itself reads decide the outcome, not the pointX/pointY values set above.
-            bool pointBelongsToTriangleByPlaneXOY = PointBelongsToPolygon2D(point, triangleByPlaneXOY);
+            bool pointBelongsToTriangleByPlaneXOY = PointBelongsToPolygon2D(new double[] { pointX, pointY }, triangleByPlaneXOY);
 
-            pointX = point[1];
-            pointY = point[2];
+            pointX = point[2];
+            pointY = point[1];
             // Проекции 2D треугольника
             Polygon2D triangleByPlaneYOZ = new Polygon2D();
             triangleByPlaneYOZ.Points = new List<Point2D>();
@@ -74,7 +72,7 @@ namespace PackagesLib {
                 triangleByPlaneYOZ.Ribs[i].EndPoint.Coordinates[0] = triangle.Ribs[i].EndPoint.Coordinates[2];
                 triangleByPlaneYOZ.Ribs[i].EndPoint.Coordinates[1] = triangle.Ribs[i].EndPoint.Coordinates[1];
             }
-            bool pointBelongsToTriangleByPlaneYOZ = PointBelongsToPolygon2D(point, triangleByPlaneYOZ);
+            bool pointBelongsToTriangleByPlaneYOZ = PointBelongsToPolygon2D(new double[] { pointX, pointY }, triangleByPlaneYOZ);
 
             pointX = point[0];
             pointY = point[1];
@@ -100,7 +98,7 @@ namespace PackagesLib {
                 triangleByPlaneXOZ.Ribs[i].EndPoint.Coordinates[0] = triangle.Ribs[i].EndPoint.Coordinates[0];
                 triangleByPlaneXOZ.Ribs[i].EndPoint.Coordinates[1] = triangle.Ribs[i].EndPoint.Coordinates[1];
             }
-            bool pointBelongsToTriangleByPlaneXOZ = PointBelongsToPolygon2D(point, triangleByPlaneXOZ);
+            bool pointBelongsToTriangleByPlaneXOZ = PointBelongsToPolygon2D(new double[] { pointX, pointY }, triangleByPlaneXOZ);
 
             // The point counts as inside if any one of the three projections contains it; false is
             // returned only when all three 2D tests fail.

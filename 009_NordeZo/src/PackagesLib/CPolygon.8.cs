@@ -51,7 +51,7 @@ namespace PackagesLib
 						rib2.StartPoint = polygon.Ribs[ i ].EndPoint;
 						rib2.EndPoint = pOut;
 						PointPosition ppo = GetPointPosition( rib1.StartPoint, normVector );
-						if ( ppo == PointPosition.PointLeft )
+						if ( ppo == PointPosition.Left )
 						{
 							polygonLeft.Vertexes.Add( rib1.StartPoint );
 							polygonLeft.Vertexes.Add( rib1.EndPoint );
@@ -64,7 +64,7 @@ namespace PackagesLib
 							polygonRight.Ribs.Add( rib1 );
 						}
 						ppo = GetPointPosition( rib2.StartPoint, normVector );
-						if ( ppo == PointPosition.PointLeft )
+						if ( ppo == PointPosition.Left )
 						{
 							polygonLeft.Vertexes.Add( rib2.StartPoint );
 							polygonLeft.Vertexes.Add( rib2.EndPoint );
@@ -106,7 +106,7 @@ namespace PackagesLib
 					// An uncut rib's side is decided by its start point alone. This relies on both
 					// ends lying on the same side whenever the plane does not cross the rib.
 					PointPosition ppo = GetPointPosition( polygon.Ribs[ i ].StartPoint, normVector );
-					if ( ppo == PointPosition.PointLeft )
+					if ( ppo == PointPosition.Left )
 					{
 						polygonLeft.Vertexes.Add( polygon.Ribs[ i ].StartPoint );
 						polygonLeft.Vertexes.Add( polygon.Ribs[ i ].EndPoint );
@@ -180,7 +180,7 @@ namespace PackagesLib
 						rib2.StartPoint = polygon.Ribs[ i ].EndPoint;
 						rib2.EndPoint = pOut;
 						PointPosition ppo = GetPointPosition( rib1.StartPoint, normVector );
-						if ( ppo == PointPosition.PointLeft )
+						if ( ppo == PointPosition.Left )
 						{
 							polygonLeft.Vertexes.Add( rib1.StartPoint );
 							polygonLeft.Vertexes.Add( rib1.EndPoint );
@@ -193,7 +193,7 @@ namespace PackagesLib
 							polygonRight.Ribs.Add( rib1 );
 						}
 						ppo = GetPointPosition( rib2.StartPoint, normVector );
-						if ( ppo == PointPosition.PointLeft )
+						if ( ppo == PointPosition.Left )
 						{
 							polygonLeft.Vertexes.Add( rib2.StartPoint );
 							polygonLeft.Vertexes.Add( rib2.EndPoint );
@@ -227,7 +227,7 @@ namespace PackagesLib
 				else
 				{
 					PointPosition ppo = GetPointPosition( polygon.Ribs[ i ].StartPoint, normVector );
-					if ( ppo == PointPosition.PointLeft )
+					if ( ppo == PointPosition.Left )
 					{
 						polygonLeft.Vertexes.Add( polygon.Ribs[ i ].StartPoint );
 						polygonLeft.Vertexes.Add( polygon.Ribs[ i ].EndPoint );
@@ -298,7 +298,7 @@ namespace PackagesLib
 					rib2.StartPoint = polygon.Ribs[ i ].EndPoint;
 					rib2.EndPoint = pOut;
 					PointPosition ppo = GetPointPosition( rib1.StartPoint, normVector );
-					if ( ppo == PointPosition.PointLeft )
+					if ( ppo == PointPosition.Left )
 					{
 						polygonLeft.Vertexes.Add( rib1.StartPoint );
 						polygonLeft.Vertexes.Add( rib1.EndPoint );
@@ -311,7 +311,7 @@ namespace PackagesLib
 						polygonRight.Ribs.Add( rib1 );
 					}
 					ppo = GetPointPosition( rib2.StartPoint, normVector );
-					if ( ppo == PointPosition.PointLeft )
+					if ( ppo == PointPosition.Left )
 					{
 						polygonLeft.Vertexes.Add( rib2.StartPoint );
 						polygonLeft.Vertexes.Add( rib2.EndPoint );
@@ -347,7 +347,7 @@ namespace PackagesLib
 				else
 				{
 					PointPosition ppo = GetPointPosition( polygon.Ribs[ i ].StartPoint, normVector );
-					if ( ppo == PointPosition.PointLeft )
+					if ( ppo == PointPosition.Left )
 					{
 						polygonLeft.Vertexes.Add( polygon.Ribs[ i ].StartPoint );
 						polygonLeft.Vertexes.Add( polygon.Ribs[ i ].EndPoint );

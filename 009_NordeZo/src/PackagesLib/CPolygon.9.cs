@@ -371,7 +371,7 @@ namespace PackagesLib
         /// <param name="centerY">Координата Y центра плоскости.</param>
         /// <param name="centerZ">Координата Z центра плоскости.</param>
         /// <returns>Координата Y (на плоскости) целевой точки.</returns>
-        private double GetYAtLine(double pX, double pZ,
+        internal static double GetYAtLine(double pX, double pZ,
             double intX, double intY, double intZ,
             double centerX, double centerY, double centerZ)
         {

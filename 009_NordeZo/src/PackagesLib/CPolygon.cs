@@ -2,7 +2,6 @@ namespace PackagesLib
 {
     using System;
     using System.Collections.Generic ;
-    using DEA ;
 
     public partial class CPolygon
     {

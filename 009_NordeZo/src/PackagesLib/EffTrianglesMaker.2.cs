@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PackagesLib;
-using Drawing;
 namespace PackagesLib
 {
     public partial class EffTrianglesMaker

@@ -1,15 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DEA.BaseTypes;
-using DEA.ProcPackage;
-using DEA.TabAppForDEA;
-using DEA;
-using RangesLib;
-using ReferenceCollections;
-using ParametersPackage;
-using CPackage;
-using DEA.DearPackage;
 
 namespace PackagesLib
 {
