@@ -41,7 +41,7 @@ namespace RegressionStatistics
                     functions[i].Coefficients[j].CoefficientValue = result[j];
                 }
                 IRegressionStats regStats;
-                if (functions[i].Linearity == RegressionModels.RegressionType.Linearity)
+                if (functions[i].Linearity == RegressionModels.RegressionType.Linear)
                 {
                     regStats = new CLinearRegressionStats();
                 }
@@ -68,8 +68,8 @@ namespace RegressionStatistics
                 {
                     bestIndex = i;
                 }
-                bestFunc = functions[bestIndex];
             }
+            bestFunc = functions[bestIndex];
             return bestFunc;
         }
 
@@ -104,7 +104,7 @@ namespace RegressionStatistics
                     functions[i].Coefficients[j].CoefficientValue = result[j];
                 }
                 IRegressionStats regStats;
-                if (functions[i].Linearity == RegressionModels.RegressionType.Linearity)
+                if (functions[i].Linearity == RegressionModels.RegressionType.Linear)
                 {
                     regStats = new CLinearRegressionStats();
                 }
@@ -118,6 +118,8 @@ namespace RegressionStatistics
                 regStats.RegressionCoefficients = result;
                 regStats.RegressionFunctionView = functions[i].FunctionView;
                 regStats.SignificanceLevel = 0.05;
+                regStats.GetYVals_Predicted();
+                regStats.GetRegressionResiduals();
 
                 for (int j = 0; j < regStats.RegressionResidualsDescription.Length; j++)
                 {
@@ -133,8 +135,8 @@ namespace RegressionStatistics
                 {
                     bestIndex = i;
                 }
-                bestFunc = functions[bestIndex];
             }
+            bestFunc = functions[bestIndex];
             return bestFunc;
         }
 

@@ -927,12 +927,11 @@ namespace RegressionStatistics
         {
             int num1 = _y_observed.Length;
             int num2 = _x_regr_func_args.GetLength(1);
-            double tabl_f_statistics = CDistributions.GetTabularFStatistics(_lvlSignificance, num1 - num2 - 1, num2);
+            double tabl_f_statistics = CDistributions.GetTabularFStatistics(_lvlSignificance, num2, num1 - num2 - 1);
             double dblFStat = GetFStatisticsForWholeRegression();
             bool is_model_signif = false;
             // The model counts as significant when F is at least the tabulated value. Degrees of
-            // freedom are passed as (n - k - 1, k), and that order must match what
-            // CDistributions.GetTabularFStatistics expects.
+            // freedom are passed as (k, n - k - 1), numerator first.
             if (dblFStat < tabl_f_statistics)
             {
                 is_model_signif = false;

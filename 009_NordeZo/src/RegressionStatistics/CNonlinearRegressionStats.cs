@@ -1010,10 +1010,9 @@ namespace RegressionStatistics
         {
             int n = _y_observed.Length;
             int m = _x_regr_func_args.GetLength(1);
-            // The table F is called with n - m - 1 and m, where m is the X column count, so it
-            // follows a different degrees-of-freedom rule than the F value above. An F equal to
-            // the table value counts as significant.
-            double t_table = CDistributions.GetTabularFStatistics(_lvlSignificance, n - m - 1, m);
+            // The table F takes the same degrees of freedom as the F value above (regression,
+            // residuals). An F equal to the table value counts as significant.
+            double t_table = CDistributions.GetTabularFStatistics(_lvlSignificance, GetDegreesOfFreedom_Regression(), GetDegreesOfFreedom_Residuals());
             double f_value = GetFStatisticsForWholeRegression();
             bool model_significant = false;
             if (f_value < t_table)

@@ -1,4 +1,3 @@
-using BaseGeneric;
 
 namespace RegressionStatistics {
     /// <summary>
