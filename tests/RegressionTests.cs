@@ -65,8 +65,9 @@ public class RegressionTests
     [Fact]
     public void NonlinearStats_ModelSignificanceUsesRegressionAndResidualDf()
     {
-        // Same data and fit as above, m = 2 coefficients: F = (10/2) / (0.8/3) = 18.75,
-        // between F(0.05; 2, 3) = 9.55 and F(0.05; 3, 1) = 215.7.
+        // Same data and fit as above; the nonlinear sums are uncentred: sum(yhat^2) = 61.2,
+        // sum(y^2) = 62. With m = 2 coefficients F = (61.2/2) / (0.8/3) = 114.75, between
+        // F(0.05; 2, 3) = 9.55 and F(0.05; 3, 1) = 215.7.
         IRegressionStats stats = new CNonlinearRegressionStats();
         stats.YObservedValues = new double[] { 1, 2, 4, 4, 5 };
         stats.XRegressionFunctionArguments = new double[,] { { 1 }, { 2 }, { 3 }, { 4 }, { 5 } };
@@ -74,7 +75,8 @@ public class RegressionTests
         stats.RegressionFunctionView = RegressionFunctions.RegressionFunctionLinear;
         stats.SignificanceLevel = 0.05;
 
-        Assert.Equal(18.75, stats.GetFStatisticsForWholeRegression(), 6);
+        Assert.Equal(61.2 / 62, stats.GetRSquare(), 9);    // also computes the predictions F reads
+        Assert.Equal(114.75, stats.GetFStatisticsForWholeRegression(), 6);
         Assert.True(stats.CheckModelSignificance());
     }
 
