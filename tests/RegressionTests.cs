@@ -38,16 +38,22 @@ public class RegressionTests
         return f;
     }
 
-    [Fact]
-    public void LinearStats_MatchTextbookLeastSquares()
+    // x = 1..5, y = 1 2 4 4 5 with the least-squares line y = 0.2 + x.
+    static IRegressionStats WithLineData(IRegressionStats stats)
     {
-        // x = 1..5, y = 1 2 4 4 5: b = 10/10 = 1, a = 3.2 - 3 = 0.2, RSS = 0.8, TSS = 10.8.
-        IRegressionStats stats = new CLinearRegressionStats();
         stats.YObservedValues = new double[] { 1, 2, 4, 4, 5 };
         stats.XRegressionFunctionArguments = new double[,] { { 1 }, { 2 }, { 3 }, { 4 }, { 5 } };
         stats.RegressionCoefficients = new double[] { 0.2, 1.0 };
         stats.RegressionFunctionView = RegressionFunctions.RegressionFunctionLinear;
         stats.SignificanceLevel = 0.05;
+        return stats;
+    }
+
+    [Fact]
+    public void LinearStats_MatchTextbookLeastSquares()
+    {
+        // x = 1..5, y = 1 2 4 4 5: b = 10/10 = 1, a = 3.2 - 3 = 0.2, RSS = 0.8, TSS = 10.8.
+        IRegressionStats stats = WithLineData(new CLinearRegressionStats());
 
         Assert.Equal(10.0 / 10.8, stats.GetRSquare(), 9);
         Assert.Equal(0.8, stats.GetResidualSquareSum(), 9);
@@ -68,12 +74,7 @@ public class RegressionTests
         // Same data and fit as above; the nonlinear sums are uncentred: sum(yhat^2) = 61.2,
         // sum(y^2) = 62. With m = 2 coefficients F = (61.2/2) / (0.8/3) = 114.75, between
         // F(0.05; 2, 3) = 9.55 and F(0.05; 3, 1) = 215.7.
-        IRegressionStats stats = new CNonlinearRegressionStats();
-        stats.YObservedValues = new double[] { 1, 2, 4, 4, 5 };
-        stats.XRegressionFunctionArguments = new double[,] { { 1 }, { 2 }, { 3 }, { 4 }, { 5 } };
-        stats.RegressionCoefficients = new double[] { 0.2, 1.0 };
-        stats.RegressionFunctionView = RegressionFunctions.RegressionFunctionLinear;
-        stats.SignificanceLevel = 0.05;
+        IRegressionStats stats = WithLineData(new CNonlinearRegressionStats());
 
         Assert.Equal(61.2 / 62, stats.GetRSquare(), 9);    // also computes the predictions F reads
         Assert.Equal(114.75, stats.GetFStatisticsForWholeRegression(), 6);
