@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DeaData
 {
-    static class Program
+    static class DeaDataProgram
     {
         /// <summary>
         /// The main entry point for the application.

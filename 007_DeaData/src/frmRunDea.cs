@@ -1236,12 +1236,12 @@ namespace DeaData
 			lblXOrientation_3D_1out.Text = "";
 			lblZOrientation_3D_1out.Text = "";
 
-			string strY = Program.AppCtrl.ResString("cr_0160_");
-			string strX = Program.AppCtrl.ResString("cr_0170_");
-			string strZ = Program.AppCtrl.ResString("cr_0180_");
-			lblYOrientation_3D_manyParams.Text = strY;
-			lblXOrientation_3D_manyParams.Text = strX;
-			lblZOrientation_3D_manyParams.Text = strZ;
+			string strYMany = Program.AppCtrl.ResString("cr_0160_");
+			string strXMany = Program.AppCtrl.ResString("cr_0170_");
+			string strZMany = Program.AppCtrl.ResString("cr_0180_");
+			lblYOrientation_3D_manyParams.Text = strYMany;
+			lblXOrientation_3D_manyParams.Text = strXMany;
+			lblZOrientation_3D_manyParams.Text = strZMany;
 		}
 
 		/// <summary>
@@ -1285,8 +1285,8 @@ namespace DeaData
 			DialogResult dlgRes = saveDlg.ShowDialog();
 			if ( dlgRes == DialogResult.OK )
 			{
-				// Run writes to this path, so it is set only when the user confirms the dialog.
-				_ctrl.DbPath = saveDlg.FileName;
+				// Run writes the reports into this folder, so it is set only when the user confirms the dialog.
+				_ctrl.DbPath = System.IO.Path.GetDirectoryName(saveDlg.FileName);
 				return true;
 			}
 			return false;

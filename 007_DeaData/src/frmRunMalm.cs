@@ -117,9 +117,9 @@ namespace DeaData
         /// </summary>
         private void SetInitialMalmOptions()
         {
-            _InOut = DeaInputOrOutput.OUT_PRM;
+            _InOut = DeaInputOrOutput.Output;
 
-            _calcStrategy = CalcStrategy.ADJACENT_BASE;
+            _calcStrategy = CalcStrategy.AdjacentBase;
             _inxBasePeriod = 0;
             _newPeriodShiftValue = 1;
         }
@@ -154,7 +154,7 @@ namespace DeaData
             res.Append("out");
             res.Append('_');
 
-            if (_InOut == DeaInputOrOutput.IN_PRM)
+            if (_InOut == DeaInputOrOutput.Input)
             {
                 res.Append("inputTask");
             }
@@ -202,11 +202,11 @@ namespace DeaData
             // Anything other than the input radio counts as output orientation.
             if (rdbInputDea.Checked)
             {
-                deaIO = DeaInputOrOutput.IN_PRM;
+                deaIO = DeaInputOrOutput.Input;
             }
             else
             {
-                deaIO = DeaInputOrOutput.OUT_PRM;
+                deaIO = DeaInputOrOutput.Output;
             }
 
             return deaIO;
@@ -219,19 +219,19 @@ namespace DeaData
         private CalcStrategy GetMalmMethod()
         {
             // If no strategy radio is checked, the adjacent base is used.
-            CalcStrategy method = CalcStrategy.ADJACENT_BASE;
+            CalcStrategy method = CalcStrategy.AdjacentBase;
 
             if (rdbAdjacentBaseMalm.Checked)
             {
-                method = CalcStrategy.ADJACENT_BASE;
+                method = CalcStrategy.AdjacentBase;
             }
             else if (rdbFixedBaseMalm.Checked)
             {
-                method = CalcStrategy.FIXED_BASE;
+                method = CalcStrategy.CalcFromeBase;
             }
             else if (rdbSeasonalMalm.Checked)
             {
-                method = CalcStrategy.SEASONAL;
+                method = CalcStrategy.Seasonal;
             }
 
             return method;
@@ -306,17 +306,17 @@ namespace DeaData
                     // Each strategy fixes both values sent to the calculator. Only Fixed Base
                     // reads the combo index, and only Seasonal reads the spinner (range 1 to the
                     // number of periods). The others use base index 0 and a shift of 1.
-                    if (_calcStrategy == CalcStrategy.FIXED_BASE)
+                    if (_calcStrategy == CalcStrategy.CalcFromeBase)
                     {
                         _inxBasePeriod = this.cmbxTimePeriods.SelectedIndex;
                         _newPeriodShiftValue = 1;
                     }
-                    else if (_calcStrategy == CalcStrategy.ADJACENT_BASE)
+                    else if (_calcStrategy == CalcStrategy.AdjacentBase)
                     {
                         _inxBasePeriod = 0;
                         _newPeriodShiftValue = 1;
                     }
-                    else if (_calcStrategy == CalcStrategy.SEASONAL)
+                    else if (_calcStrategy == CalcStrategy.Seasonal)
                     {
                         _inxBasePeriod = 0;
                         _newPeriodShiftValue = Convert.ToInt32(this.upDownNewPeriodShift.Value);
