@@ -21,6 +21,8 @@ namespace LKM
         {
             _ds = new DataSet();
             _ds.ReadXml(path, XmlReadMode.ReadSchema);
+            // Rows read come in as added: only the user's edits count as changes.
+            _ds.AcceptChanges();
         }
 
         public DataSet DS { get { return _ds; } }
