@@ -13,7 +13,7 @@ namespace Program
     {
         #region COnstants
         //application name
-        public const string cAppName = "WelroFen – DEA Analysis Data";
+        public const string cAppName = "DEA Analysis Data";
         #endregion
 
         #region Private fields

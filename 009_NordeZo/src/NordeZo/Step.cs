@@ -23,14 +23,5 @@ namespace NordeZo
             _lst.Add(obj);
         }
 
-        public int Count
-        {
-            get { return _lst.Count; }
-        }
-
-        public LordarioObj this[int inx]
-        {
-            get { return _lst[inx]; }
-        }
     }
 }
