@@ -30,25 +30,29 @@ namespace CsvImport
         {
             // The first reader is only used to count records, and the second pass starts over on a
             // new reader.
-            var foo = parseFile();
             int length = 0;
-            while (foo.Read())
+            using (var foo = parseFile())
             {
-                length++;
-            }
-            CsvReader csv = parseFile();
-            // Every row is sized by the first record's field count; a later row with more fields
-            // is cut off.
-            string[,] strTable = new string[length, csv.FieldCount];
-            for (int i = 0; i < length ; i++)
-            {
-                csv.MoveTo(i);
-                for (int j = 0; j < csv.FieldCount; j++)
+                while (foo.Read())
                 {
-                    strTable[i,j] = csv[j];
+                    length++;
                 }
             }
-            return strTable;
+            using (CsvReader csv = parseFile())
+            {
+                // Every row is sized by the first record's field count; a later row with more fields
+                // is cut off.
+                string[,] strTable = new string[length, csv.FieldCount];
+                for (int i = 0; i < length ; i++)
+                {
+                    csv.MoveTo(i);
+                    for (int j = 0; j < csv.FieldCount; j++)
+                    {
+                        strTable[i,j] = csv[j];
+                    }
+                }
+                return strTable;
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace CsvImport.Csv
     /// and doubled quotes; unquoted values are trimmed; empty lines are skipped. A record with
     /// fewer fields than the first one is a parse error, extra fields are ignored.
     /// </summary>
-    public class CsvReader
+    public class CsvReader : IDisposable
     {
         TextReader _reader;
         bool _hasHeaders;
@@ -65,6 +65,11 @@ namespace CsvImport.Csv
                     return false;
             }
             return true;
+        }
+
+        public void Dispose()
+        {
+            _reader.Dispose();
         }
 
         private string[] ReadRecord()
