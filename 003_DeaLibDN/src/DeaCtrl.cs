@@ -115,11 +115,11 @@ public partial class DeaCtrl : IDisposable {
 	}
 
 	/// <summary>
-	/// With no mask set by the caller, every DMU of _data is calculated.
+	/// With no mask set by the caller, or one shorter than _data, every DMU of _data is calculated.
 	/// </summary>
 	unsafe void CheckForCalc()
 	{
-		if(_forCalc == null)
+		if(_forCalc == null || _forCalc.Length < (int)_data->nrows)
 		{
 			int i;
 			_forCalc = new bool[_data->nrows];
@@ -274,6 +274,8 @@ public partial class DeaCtrl : IDisposable {
 		}
 		CheckForCalc();
 		deaE.setForCalc(_forCalc);
+		if(tt == TaskTypeE.tteInputCCRMix || tt == TaskTypeE.tteOutputCCRMix)
+			_forCalc = null;
 		returnValue = deaE.run();
 		// On success the result buffers pass to this object; otherwise the solver frees them.
 		if(returnValue == 0)
@@ -325,7 +327,9 @@ public partial class DeaCtrl : IDisposable {
 	}
 	unsafe public void TransformData()
 	{
+		C2DArray* tmp = _data;
 		_data = _data2;
+		_data2 = tmp;
 	}
 	//
 	// *********************** Interface IDisposable ********
