@@ -217,7 +217,7 @@ namespace DerivativesLib
             // at the point and again at the point shifted by eps along j_arg2. Each call evaluates
             // f twice, so f is called four times in total. With i_arg1 equal to j_arg2 this is the
             // pure second derivative by that argument.
-            Double f1 = GetFirstPartialDerivative(f, func_args, i_arg1, eps);
+            Double f1 = GetForwardDifferenceEx((a, c) => f(a), func_args, null, i_arg1, eps);
             Double[] args = new Double[func_args.Length];
             for (Int32 n = 0; n < args.Length; n++)
             {
@@ -226,11 +226,9 @@ namespace DerivativesLib
                 else
                     args[n] = func_args[n] + eps;
             }
-            Double f2 = GetFirstPartialDerivative(f, args, i_arg1, eps);
-            // The first derivatives fed in here are already rounded to the eps precision, so the
-            // difference f2 - f1 is a multiple of that rounding step and the quotient is coarse.
-            // For eps = 0.01 each first derivative carries 2 decimals, so the second derivative
-            // can only change in steps of 0.01 / 0.01 = 1. This result itself is not rounded.
+            Double f2 = GetForwardDifferenceEx((a, c) => f(a), args, null, i_arg1, eps);
+            // The first differences fed in here are not rounded, so the quotient is not limited
+            // to steps of the eps precision. This result itself is not rounded either.
             pd = (f2 - f1) / eps;
 
             return pd;
@@ -265,7 +263,7 @@ namespace DerivativesLib
                                                           Int32 i_arg1, Int32 j_arg2, Double eps)
         {
             Double pd = 0.0;
-            Double f1 = GetFirstPartialDerivativeEx(f, func_args, coeffs, i_arg1, eps);
+            Double f1 = GetForwardDifferenceEx(f, func_args, coeffs, i_arg1, eps);
             Double[] args = new Double[func_args.Length];
             for (Int32 n = 0; n < args.Length; n++)
             {
@@ -274,7 +272,7 @@ namespace DerivativesLib
                 else
                     args[n] = func_args[n] + eps;
             }
-            Double f2 = GetFirstPartialDerivativeEx(f, args, coeffs, i_arg1, eps);
+            Double f2 = GetForwardDifferenceEx(f, args, coeffs, i_arg1, eps);
             pd = (f2 - f1) / eps;
 
             return pd;
@@ -311,7 +309,7 @@ namespace DerivativesLib
             // i_arg1 and j_arg2 here index coefficients, not arguments, as in the first derivative
             // by coefficient.
             Double pd = 0.0;
-            Double f1 = GetFirstPartialDerivativeByCoefficient(f, func_args, coeffs, i_arg1, eps);
+            Double f1 = GetForwardDifferenceByCoefficient(f, func_args, coeffs, i_arg1, eps);
             Double[] args = new Double[coeffs.Length];
             for (Int32 n = 0; n < args.Length; n++)
             {
@@ -320,10 +318,28 @@ namespace DerivativesLib
                 else
                     args[n] = coeffs[n] + eps;
             }
-            Double f2 = GetFirstPartialDerivativeByCoefficient(f, func_args, args, i_arg1, eps);
+            Double f2 = GetForwardDifferenceByCoefficient(f, func_args, args, i_arg1, eps);
             pd = (f2 - f1) / eps;
 
             return pd;
+        }
+
+        private static Double GetForwardDifferenceEx(UserFunctionEx f, Double[] func_args, Double[] coeffs, Int32 i_arg, Double eps)
+        {
+            Double f1 = f(func_args, coeffs);
+            Double[] args = (Double[])func_args.Clone();
+            if (i_arg >= 0 && i_arg < args.Length)
+                args[i_arg] += eps;
+            return (f(args, coeffs) - f1) / eps;
+        }
+
+        private static Double GetForwardDifferenceByCoefficient(UserFunctionEx f, Double[] func_args, Double[] coeffs, Int32 i_coeff, Double eps)
+        {
+            Double f1 = f(func_args, coeffs);
+            Double[] args = (Double[])coeffs.Clone();
+            if (i_coeff >= 0 && i_coeff < args.Length)
+                args[i_coeff] += eps;
+            return (f(func_args, args) - f1) / eps;
         }
 
         public static Double[,] GetJacobiMatrix(UserFunction[] funcs, Double[,] matr_func_args, Double eps)
