@@ -30,7 +30,7 @@ namespace ImpDeaData
 
         private bool OpenCSV()
         {
-            bool active = _app.OpenCsv(ofdOpen.FileName);
+            bool active = _app.OpenCsv(txtFileCsv.Text);
             if (!active)
                 tbxErrors.Text += AppCtrl.ResString("errOpenCsv");
             return active;
