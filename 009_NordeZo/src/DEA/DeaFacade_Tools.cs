@@ -493,9 +493,9 @@ namespace DEA
         public double[,] GetSuperTargetsWithoutSlacks3D()
         {
             double[,] arr3d = new double[this.CountDmu, 3];
-            // The source here is GetTargetsWithoutSlacks, the same source
-            // GetTargetsWithoutSlacks3D uses.
-            double[,] srcArr = this.GetTargetsWithoutSlacks();
+            // The source here is GetSuperTargetsWithoutSlacks, the super counterpart of the
+            // source GetTargetsWithoutSlacks3D uses.
+            double[,] srcArr = this.GetSuperTargetsWithoutSlacks();
             if (this.List3D.Count == 2)
             {
                 for (int i = 0; i < this.CountDmu; i++)
@@ -657,11 +657,11 @@ namespace DEA
                 bool isPeerExistinEff = false;
                 // In the input-oriented branch, this loop alone decides the returned value. The
                 // result is true exactly when some unit i has λ[inxDmu] > dea_eps in its own
-                // solution, so the λ checks above never change what is returned. IsPeer reads λ
-                // from this._dFacade, not from refFacade.
+                // solution, so the λ checks above never change what is returned. The λ values are
+                // read from refFacade.
                 for (int i = 0; i < this.CountDmu; i++)
                 {
-                    if (this.IsPeer(i, inxDmu))
+                    if (refFacade.getLambdaForDmu(i)[inxDmu] > this.dea_eps)
                     {
                         isPeerExistinEff = true;
                     }
@@ -704,7 +704,7 @@ namespace DEA
                 // whether some unit uses inxDmu as a reference with λ above dea_eps.
                 for (int i = 0; i < this.CountDmu; i++)
                 {
-                    if (this.IsPeer(i, inxDmu))
+                    if (refFacade.getLambdaForDmu(i)[inxDmu] > this.dea_eps)
                     {
                         isPeerExistinEff = true;
                     }
@@ -1016,11 +1016,11 @@ namespace DEA
             double[,] srcArr = deaFacade.getSrcValArr();
 
             // Same construction as GetTargets, but the sizes, λ and source values come from
-            // deaFacade. The efficient/inefficient split still uses IsBest, which reads
-            // this._dFacade.
+            // deaFacade. The efficient/inefficient split is also decided from deaFacade's λ
+            // values.
             for (int i = 0; i < deaFacade.CountDmu; i++)
             {
-                if (this.IsBest(i) == false)
+                if (this.IsBest_Internal(i, this._dTaskType, deaFacade) == false)
                 {
                     double[] lambda = deaFacade.getLambdaForDmu(i);
                     for (int j = 0; j < deaFacade.CountPrm; j++)
@@ -1031,7 +1031,7 @@ namespace DEA
                         }
                     }
                 }
-                if (this.IsBest(i) == true)
+                if (this.IsBest_Internal(i, this._dTaskType, deaFacade) == true)
                 {
                     for (int j = 0; j < deaFacade.CountPrm; j++)
                     {
@@ -3302,12 +3302,13 @@ namespace DEA
             for (int i = 0; i < inputString.Length; i++)
             {
                 j++;
-                // Every (substringLength + 1)-th character is replaced by '\n', not kept after it.
-                // For example, "abcdefgh" with length 3 gives "abc\nefg\n".
+                // A '\n' is inserted after every substringLength characters, and no character is
+                // dropped. For example, "abcdefgh" with length 3 gives "abc\ndef\ngh".
                 if (j - 1 == substringLength)
                 {
                     tmplst.Add('\n');
-                    j = 0;
+                    tmplst.Add(inputString[i]);
+                    j = 1;
                 }
                 else
                 {
