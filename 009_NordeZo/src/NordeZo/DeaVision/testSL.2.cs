@@ -425,8 +425,8 @@ namespace NordeZo.DeaVision
         }
 
         /// <summary>
-        /// Collects vertices of the unfolded CCR frontier whose X or Z coordinate minus the box
-        /// size is under eps_eff. Duplicate vertices shared by neighbouring polygons are all added.
+        /// Collects vertices of the unfolded CCR frontier whose X or Z coordinate lies within
+        /// eps_eff of the box size. Duplicate vertices shared by neighbouring polygons are all added.
         /// </summary>
         private List<PackagesLib.CPolyVertex> GetEffUnenvelopPointsCCR()
         {
@@ -438,8 +438,8 @@ namespace NordeZo.DeaVision
             {
                 for (int j = 0; j < effUnenvelopVerxList[i].Vertexes.Count; j++)
                 {
-                    if (effUnenvelopVerxList[i].Vertexes[j].Coordinates[0] - globalX_ccr < eps ||
-                        effUnenvelopVerxList[i].Vertexes[j].Coordinates[2] - globalZ_ccr < eps)
+                    if (Math.Abs(effUnenvelopVerxList[i].Vertexes[j].Coordinates[0] - globalX_ccr) < eps ||
+                        Math.Abs(effUnenvelopVerxList[i].Vertexes[j].Coordinates[2] - globalZ_ccr) < eps)
                     {
                         effUnenvelopPoints.Add(effUnenvelopVerxList[i].Vertexes[j]);
                     }
