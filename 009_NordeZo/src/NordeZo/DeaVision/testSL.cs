@@ -56,12 +56,13 @@ namespace NordeZo.DeaVision
             if ((string)matrHeaders[0, 0] == "")
                 matrHeaders[0, 0] = new string(' ', maxStrLen);
 
-            // Each entry in rows is built from a StringBuilder that is never cleared. Entry x
-            // therefore holds the text of rows 0..x, joined by "\n".
+            // The StringBuilder is never cleared, so it collects every row for the returned
+            // string. Entry x in rows holds only the text of row x.
             rows = new List<string>();
             int x;
             for (x = 0; x < j; x++)
             {
+                int rowStart = sb.Length;
                 int y;
                 for (y = 0; y < k; y++)
                 {
@@ -115,7 +116,7 @@ namespace NordeZo.DeaVision
                         }
                     }
                 }   //for y
-                rows.Add(sb.ToString());
+                rows.Add(sb.ToString(rowStart, sb.Length - rowStart));
                 // The newline is appended after the row is stored. List entries have no trailing
                 // newline, but the returned string ends with one.
                 sb.Append("\n");
@@ -328,11 +329,11 @@ namespace NordeZo.DeaVision
                 // positive.
                 double lowBind = 0;
                 double upBind = globalX_ccr;
-                double midXBind = (lowBind + upBind) / 2;
+                double midXBind = (x == 0) ? 0 : (lowBind + upBind) / 2;
                 double midYBind = 0;
                 double tgAlpha_BA = y / x;
 
-                bool B = false;
+                bool B = (x == 0);
                 while (B == false)
                 {
                     midYBind = tgAlpha_BA * midXBind;
