@@ -84,6 +84,11 @@ namespace NordeZo
         bool _IsHdrForeColor;
 
         /// <summary>
+        /// The header background color status.
+        /// </summary>
+        bool _IsHdrBackColor;
+
+        /// <summary>
         /// The font name status.
         /// </summary>
         bool _IsfntName;
@@ -143,7 +148,7 @@ namespace NordeZo
         /// <param name="format">The format string.</param>
         public RptCol(string name, TypeColumns tpy, int inx, string format):this(name,tpy,inx)
         {
-            _Format = format;
+            Format = format;
         }
 
         /// <summary>
@@ -279,7 +284,7 @@ namespace NordeZo
         {
             get
             {
-                return _IsHdrForeColor;
+                return _IsHdrBackColor;
             }
         }
 
@@ -389,6 +394,7 @@ namespace NordeZo
             set
             {
                 _HdrBackColor = value;
+                _IsHdrBackColor = true;
             }
         }
 
@@ -468,6 +474,7 @@ namespace NordeZo
             set
             {
                 _Format = value;
+                _IsFormat = true;
             }
         }
     }
