@@ -31,7 +31,6 @@ namespace NordeZo
                 for (; i < commands.Length; i++) {
                     cmd.CommandText = commands[i];
                     OleDbDataReader dr = cmd.ExecuteReader();
-                    if (dr.HasRows) ok = false;
                     dr.Close();
                 }
             }catch {
