@@ -166,6 +166,7 @@ namespace PackagesLib
 
             List<CPolyVertex> strongEff2PointsYOX = new List<CPolyVertex>();
             int N = 0;
+            int firstColumnEntries = 0;
 
             List<CPolyVertex> projectionPointsYOX1 = new List<CPolyVertex>();
 
@@ -254,6 +255,10 @@ namespace PackagesLib
                     p.Add(projectionPointsYOXFilter[indexMinOutput2]);
                     p.Add(projectionPointsYOXFilter[indexMaxOutput2]);
                 }
+                if (N == 1)
+                {
+                    firstColumnEntries = p.Count;
+                }
 
                 List<CPolyVertex> pointsWhithLargestOX1 = new List<CPolyVertex>();
 
@@ -328,12 +333,15 @@ namespace PackagesLib
 
             // When the first column had several points, p's first two entries are that column's
             // bottom and top. They are swapped out for the full column, ordered by
-            // SortPointsIncreaseY, so that vertical edge keeps every point. This assumes those two
-            // entries were added as a pair, which requires distinct IndexOfDMU values.
+            // SortPointsIncreaseY, so that vertical edge keeps every point. If the column gave
+            // only one entry, only that entry is removed.
             if (strongEff2PointsYOX.Count > 1)
             {
                 p.RemoveAt(0);
-                p.RemoveAt(0);
+                if (firstColumnEntries > 1)
+                {
+                    p.RemoveAt(0);
+                }
                 List<CPolyVertex> sortedStrongEffY1 = SortPointsIncreaseY(strongEff2PointsYOX);
                 for (int i = 0; i < sortedStrongEffY1.Count; i++)
                 {
@@ -380,6 +388,7 @@ namespace PackagesLib
 
             List<CPolyVertex> strongEff2PointsZOX = new List<CPolyVertex>();
             int n = 0;
+            int firstColumnEntries = 0;
 
             List<CPolyVertex> projectionPointsZOX1 = new List<CPolyVertex>();
 
@@ -464,8 +473,12 @@ namespace PackagesLib
                 }
                 else
                 {
-                    p.Add(projectionPointsZOXFilter[indexMinOutput2]);
                     p.Add(projectionPointsZOXFilter[indexMaxOutput2]);
+                    p.Add(projectionPointsZOXFilter[indexMinOutput2]);
+                }
+                if (n == 1)
+                {
+                    firstColumnEntries = p.Count;
                 }
 
                 List<CPolyVertex> pointsWhithLargestOX1 = new List<CPolyVertex>();
@@ -542,7 +555,10 @@ namespace PackagesLib
             if (strongEff2PointsZOX.Count > 1)
             {
                 p.RemoveAt(0);
-                p.RemoveAt(0);
+                if (firstColumnEntries > 1)
+                {
+                    p.RemoveAt(0);
+                }
                 List<CPolyVertex> sortedStrongEffZ1 = SortPointsDecreaseZ(strongEff2PointsZOX);
                 for (int i = 0; i < sortedStrongEffZ1.Count; i++)
                 {
