@@ -18,6 +18,7 @@ namespace PackagesLib {
             List<CPolyVertex> MaxF1 = new List<CPolyVertex>();
             List<CPolyVertex> HelpMax = new List<CPolyVertex>();
             int control = 0;
+            int firstPassCount = 0;
             for (int i = 0; i< projectionPointsZOY.Count; i++) {
                 Help.Add(projectionPointsZOY[i]);
             }
@@ -78,6 +79,9 @@ namespace PackagesLib {
                     ListVectorPareto.Add(ListWithMinF0[mini]);
                     ListVectorPareto.Add(ListWithMinF0[maxi]);
                 }
+                if (control == 1) {
+                    firstPassCount = ListVectorPareto.Count;
+                }
                 PointList.Clear();
                 for (int j = 0; j < projectionPointsZOY.Count; j++) {
                     // Only vertices with Y strictly greater than the largest Y of this Z group
@@ -136,11 +140,10 @@ namespace PackagesLib {
             }
             List<CPolyVertex> ListSortedPareto = new List<CPolyVertex>();
             if (MaxF1.Count > 1) {
-                // These two RemoveAt calls assume the first pass added two entries (the min-Y and
-                // max-Y vertices of the lowest-Z group). MaxF1.Count > 1 means that group had
-                // several vertices, so the whole group, sorted by Y, replaces those two entries.
-                ListVectorPareto.RemoveAt(0);
-                ListVectorPareto.RemoveAt(0);
+                // RemoveRange drops the entries the first pass added (the min-Y and max-Y vertices
+                // of the lowest-Z group, or one when they are the same). MaxF1.Count > 1 means that
+                // group had several vertices, so the whole group, sorted by Y, replaces those entries.
+                ListVectorPareto.RemoveRange(0, firstPassCount);
                 List<CPolyVertex> sortReverseZ = SortPointsIncreaseY(MaxF1);
                 for (int i = 0; i < sortReverseZ.Count; i++) {
                     ListSortedPareto.Add(sortReverseZ[i]);
@@ -481,6 +484,9 @@ namespace PackagesLib {
                 }
             }
             DistSred = summDist / triangle.Vertexes.Count;
+            if (DistSred == 0) {
+                return eps;
+            }
             // p is the mean distance scaled to about one decade. Example: DistSred=8 gives h=1
             // (Convert rounds log10 8 ≈ 0.90), p=0.8. p sets the initial bisection interval width.
             int h = Convert.ToInt32(Math.Log10(DistSred));
@@ -520,9 +526,9 @@ namespace PackagesLib {
                     while (ForBreak == false) {
                         vectN = helpPolygon.GetNormalVector(helpPolygon.Vertexes[0], helpPolygon.Vertexes[1], helpPolygon.Vertexes[2]);
                         // Stops the first time the copied triangle's normal gets a Y component
-                        // above Bolshoe. eps is then the width of the last interval [XYY, XYX],
+                        // with magnitude above Bolshoe. eps is then the width of the last interval [XYY, XYX],
                         // which halves on each step that does not stop.
-                        if (vectN[1] > Bolshoe) {
+                        if (Math.Abs(vectN[1]) > Bolshoe) {
                             XYY = XYZ;
                             XYZ = (XYX + XYY) / 2;
                             helpPolygon.Vertexes[mini].Coordinates[0] = XYY;
@@ -543,7 +549,7 @@ namespace PackagesLib {
                     double XYX = XXXXX;
                     while (ForBreak == false) {
                         vectN = helpPolygon.GetNormalVector(helpPolygon.Vertexes[0], helpPolygon.Vertexes[1], helpPolygon.Vertexes[2]);
-                        if (vectN[1] > Bolshoe) {
+                        if (Math.Abs(vectN[1]) > Bolshoe) {
                             XYY = XYZ;
                             XYZ = (XYX + XYY) / 2;
                             helpPolygon.Vertexes[mini].Coordinates[2] = XYY;
@@ -571,7 +577,7 @@ namespace PackagesLib {
                     double XYX2 = XXXXX2;
                     while (ForBreak == false) {
                         vectN = helpPolygon.GetNormalVector(helpPolygon.Vertexes[0], helpPolygon.Vertexes[1], helpPolygon.Vertexes[2]);
-                        if (vectN[1] > Bolshoe) {
+                        if (Math.Abs(vectN[1]) > Bolshoe) {
                             XYY1 = XYZ1;
                             XYZ1 = (XYX1 + XYY1) / 2;
                             helpPolygon.Vertexes[mini].Coordinates[0] = XYY1;
