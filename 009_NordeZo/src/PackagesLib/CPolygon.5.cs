@@ -118,7 +118,7 @@ namespace PackagesLib
 
                        vertexes.Add(new CPolyVertex());
                        vertexes[1].Coordinates = new double[3];
-                       vertexes[1].IndexOfDMU = paretoZOY[i].IndexOfDMU;
+                       vertexes[1].IndexOfDMU = paretoZOY[i + 1].IndexOfDMU;
                        vertexes[1].Coordinates[0] = paretoZOY[i + 1].Coordinates[0];
                        vertexes[1].Coordinates[1] = paretoZOY[i + 1].Coordinates[1];
                        vertexes[1].Coordinates[2] = paretoZOY[i + 1].Coordinates[2];
@@ -383,14 +383,16 @@ namespace PackagesLib
 							if (counter == new1TrianglesPolygons[j].Vertexes.Count)
 							{
 								listik.Add(j);
+								break;
 							}
 						}
 					}
 				}
 			}
 
-			// Removal by index shifts later elements down, so each index in listik refers to the
-			// list as it stands after the earlier removals.
+			// Removal by index shifts later elements down, so each index is removed once and from
+			// the highest to the lowest.
+			listik = listik.Distinct().OrderByDescending(x => x).ToList();
 			for (int i = 0; i < listik.Count; i++)
 			{
 				int lildeleted = listik[i];
@@ -606,7 +608,7 @@ namespace PackagesLib
 								maxCommon = newPolygonWithTriangle.Vertexes[i].IndexOfDMU;
 								counterOfCommon++;
 							}
-							else
+							else if (newPolygonWithTriangle.Vertexes[i].IndexOfDMU != maxCommon)
 							{
 								globalcounter = newPolygonWithTriangle.Vertexes[i].IndexOfDMU;
 							}
