@@ -424,8 +424,8 @@ namespace PackagesLib {
 
             #region Нормированный вектор
 
-            // Absolute values are taken, so the sign of each normal component plays no part in the
-            // codes below.
+            // Absolute values are taken for the tests against eps; codes 3 and 4 use the signed
+            // constant and z component.
             double xOXCoef = Math.Abs(normVector[0]);
             double yOYCoef = Math.Abs(normVector[1]);
             double zOZCoef = Math.Abs(normVector[2]);
@@ -443,9 +443,9 @@ namespace PackagesLib {
                 typeOfPlane = 1; // YOX
             } else if(yOYCoef < eps && zOZCoef < eps) {
                 typeOfPlane = 2; // ZOY
-            } else if(yOYCoef < eps && -1 * (doConst / zOZCoef) < eps) {
+            } else if(yOYCoef < eps && -1 * (normVector[3] / normVector[2]) < eps) {
                 typeOfPlane = 3;
-            } else if(yOYCoef < eps && -1 * (doConst / zOZCoef) > eps) {
+            } else if(yOYCoef < eps && -1 * (normVector[3] / normVector[2]) > eps) {
                 typeOfPlane = 4;
             } else {
                 typeOfPlane = 5;
