@@ -129,9 +129,12 @@ namespace PackagesLib
 			}
 			else
 			{
+				if ( !ok )
+				{
+					polygonLeft.Ribs.Add( intersectionRib );
+					polygonRight.Ribs.Add( intersectionRib );
+				}
 				ok = true;
-				polygonLeft.Ribs.Add( intersectionRib );
-				polygonRight.Ribs.Add( intersectionRib );
 			}
 
 			return ok;
@@ -248,9 +251,12 @@ namespace PackagesLib
 			}
 			else
 			{
+				if ( !ok )
+				{
+					polygonLeft.Ribs.Add( intersectionRib );
+					polygonRight.Ribs.Add( intersectionRib );
+				}
 				ok = true;
-				polygonLeft.Ribs.Add( intersectionRib );
-				polygonRight.Ribs.Add( intersectionRib );
 			}
 
 			return ok;
