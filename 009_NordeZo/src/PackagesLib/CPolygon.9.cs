@@ -472,6 +472,14 @@ namespace PackagesLib
                 {
                     result = false;
                 }
+                else
+                {
+                    // Both ends lie on levelY, so the start end is itself a crossing point.
+                    intersectionPoint.Coordinates[0] = segment.StartPoint.Coordinates[0];
+                    intersectionPoint.Coordinates[1] = segment.StartPoint.Coordinates[1];
+                    intersectionPoint.Coordinates[2] = segment.StartPoint.Coordinates[2];
+                    return true;
+                }
 
                 // Bisection: the midpoint replaces the start end when its interpolated Y is still
                 // above levelY, and the end otherwise, halving the segment each pass. The loop
@@ -489,6 +497,11 @@ namespace PackagesLib
                     double testLevelY = GetYAtLine(newPoint.Coordinates[0], newPoint.Coordinates[2],
                             startIntersectionX, startIntersectionY, startIntersectionZ,
                             endIntersectionX, endIntersectionY, endIntersectionZ);
+                    if (double.IsNaN(testLevelY))
+                    {
+                        // Shared X or Z at both ends: the midpoint's own Y lies on the segment.
+                        testLevelY = newPoint.Coordinates[1];
+                    }
                     if (Math.Abs(testLevelY - levelY) > rZero)
                     {
                         if (testLevelY > levelY)
