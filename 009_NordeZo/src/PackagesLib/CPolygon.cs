@@ -159,6 +159,13 @@ namespace PackagesLib
                                     }
                                     else
                                     {
+                                        // Two vertical ribs cross only when they share X and their
+                                        // Z ranges overlap.
+                                        if (rib1_StartPoint.Coordinates[0] == rib1_EndPoint.Coordinates[0] && rib2_StartPoint.Coordinates[0] == rib2_EndPoint.Coordinates[0])
+                                        {
+                                            return rib1_StartPoint.Coordinates[0] == rib2_StartPoint.Coordinates[0]
+                                                && RangesOverlap(rib1_StartPoint.Coordinates[2], rib1_EndPoint.Coordinates[2], rib2_StartPoint.Coordinates[2], rib2_EndPoint.Coordinates[2]);
+                                        }
                                         // Both ribs are slanted, so both X differences are nonzero
                                         // and the slopes are finite. Line form is z = K*x + M.
                                         rib1_K = (rib1_StartPoint.Coordinates[2] - rib1_EndPoint.Coordinates[2]) / (rib1_StartPoint.Coordinates[0] - rib1_EndPoint.Coordinates[0]);
@@ -175,11 +182,11 @@ namespace PackagesLib
                                         else
                                         {
                                             // Equal slopes and offsets mean the ribs lie on one
-                                            // line. This returns true without bounds checks, and
-                                            // the point is left at 0.
+                                            // line. This returns true only when their X ranges
+                                            // overlap, and the point is left at 0.
                                             if ((rib1_K == rib2_K) && rib1_M == rib2_M)
                                             {
-                                                wasIntersection = true;
+                                                wasIntersection = RangesOverlap(rib1_StartPoint.Coordinates[0], rib1_EndPoint.Coordinates[0], rib2_StartPoint.Coordinates[0], rib2_EndPoint.Coordinates[0]);
                                             }
                                             else
                                             {
@@ -237,6 +244,11 @@ namespace PackagesLib
 
         }
 
+        private static bool RangesOverlap(double a1, double a2, double b1, double b2)
+        {
+            return Math.Max(Math.Min(a1, a2), Math.Min(b1, b2)) < Math.Min(Math.Max(a1, a2), Math.Max(b1, b2));
+        }
+
         /// <summary>
         /// Returns the source points whose IndexOfDMU matches no vertex of any triangle. Points are
         /// matched by index, not by coordinates. Each triangle is read as exactly three vertexes.
@@ -244,8 +256,6 @@ namespace PackagesLib
         public List<CPolyVertex> GetFreeLeaderPoints(CPolyVertex[] sourcePoints_A, List<CPolygon> effTriangles)
         {
             List<CPolyVertex> freeLeaderPoints_A = new List<CPolyVertex>();
-
-            Console.ReadLine();
 
             bool contains;
 
@@ -356,9 +366,6 @@ namespace PackagesLib
 
             double tmp2 = 0;
 
-            x2 = 0;
-            y2 = 3;
-            z2 = 0;
             double i = (h - x2 * sin_phi - z2 * cos_phi) / sin_alpha;
             double j = y2 - i;
 
@@ -475,6 +482,7 @@ namespace PackagesLib
                 double[] approx2 = new double[4];
 
                 CRib approxSegment = ApproximateSegment(segment);
+                segment = approxSegment;
                 GetSegmentEquation(approxSegment.StartPoint, approxSegment.EndPoint, out approx1, out approx2);
 
                 matrixParameters[1, 0] = approx1[0];
