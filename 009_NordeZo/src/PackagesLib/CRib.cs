@@ -168,7 +168,7 @@ namespace PackagesLib
                 // Keeps the previous midpoint distance so a stall in convergence can be detected.
                 R1_R2_Cond = M_R1_R2_dist;
                 M_R1_R2_dist = M_R1.GetEuclidDistanceTo(M_R2);
-                if (M_R1_R2_dist < eps)
+                if (M_R1_R2_dist <= eps)
                 {
                     condition100 = true;
                     boolRes = true;
@@ -177,7 +177,7 @@ namespace PackagesLib
                     InPoint.IndexOfDMU = this._startPoint.IndexOfDMU;
                     InPoint.CopyTo(intersectionPoint);
                 }
-                else if (Math.Abs(M_R1_R2_dist - R1_R2_Cond) < (eps * eps * eps))
+                else if (Math.Abs(M_R1_R2_dist - R1_R2_Cond) <= (eps * eps * eps))
                 {
                     condition100 = true;
                     boolRes = false;
@@ -464,11 +464,11 @@ namespace PackagesLib
             else if ((_endPoint.Coordinates[0] != _startPoint.Coordinates[0])
                 && (_endPoint.Coordinates[2] == _startPoint.Coordinates[2]))
             {
-                // Shifts the stored endpoint itself so the slope is nonzero; this moves the edge's
-                // endpoint for every later call.
-                _endPoint.Coordinates[2] = _endPoint.Coordinates[2] + 0.0001;
+                // Uses a shifted copy of the endpoint's z so the slope is nonzero; the stored
+                // endpoint stays as it is.
+                double endZ = _endPoint.Coordinates[2] + 0.0001;
 
-                double k = (_endPoint.Coordinates[2] - _startPoint.Coordinates[2]) / (_endPoint.Coordinates[0] - _startPoint.Coordinates[0]);
+                double k = (endZ - _startPoint.Coordinates[2]) / (_endPoint.Coordinates[0] - _startPoint.Coordinates[0]);
                 double b = _startPoint.Coordinates[2] - k * _startPoint.Coordinates[0];
 
                 // k = 0 in the fallback branch, when the edge has the same X and Z at both ends,
