@@ -703,13 +703,14 @@ namespace PackagesLib
             //Удаление дубликатов из массива вершин
             for (int i = 0; i < removedVertexes.Count; i++)
             {
-                for (int j = 0; j < removedVertexes.Count; j++)
+                for (int j = i + 1; j < removedVertexes.Count; j++)
                 {
                     if (i != j)
                     {
                         if (removedVertexes[i].IndexOfDMU == removedVertexes[j].IndexOfDMU)
                         {
                             removedVertexes.RemoveAt(j);
+                            j--;
                         }
                     }
                 }
