@@ -56,31 +56,31 @@ namespace PackagesLib
 			triangle1.CopyTo(oldNewTriangle1);
 			oldNewTriangle1.CopyTo(newTriangle1);
 			// The loop re-tests the cosine of each new triangle, so it ends only once the cosine
-			// at the shared vertex is zero or positive. The test uses <, so a cosine of exactly
-			// zero also ends it.
-			while (angleWithMiddlePointInTriangle1 < 0)
+			// at the shared vertex is positive. The test uses <=, so a cosine of exactly
+			// zero also gives a new triangle.
+			while (angleWithMiddlePointInTriangle1 <= 0)
 			{
 				newTriangle1 = GetNewTriangle(oldNewTriangle1, totalRib, totalVertexForTriangle1);
 				angleWithMiddlePointInTriangle1 = GetAngle(newTriangle1, totalVertexForTriangle1);
 				newTriangle1.CopyTo(oldNewTriangle1);
 			}
-			// The triangle is reset to the input here, so the side vertex below always comes from
-			// the original triangle1. Only the cosine found by the loop carries forward.
-			triangle1.CopyTo(newTriangle1);
+			// The last triangle from the loop is kept here, so the side vertex below comes from
+			// the same triangle as the cosine found by the loop.
+			oldNewTriangle1.CopyTo(newTriangle1);
 
 			// то же самое проделываем с другим треугольником
 			double angleWithMiddlePointInTriangle2 = GetAngle(triangle2, totalVertexForTriangle1);
 			triangle2.CopyTo(oldNewTriangle2);
 			oldNewTriangle2.CopyTo(newTriangle2);
-			while (angleWithMiddlePointInTriangle2 < 0)
+			while (angleWithMiddlePointInTriangle2 <= 0)
 			{
 				newTriangle2 = GetNewTriangle(oldNewTriangle2, totalRib, totalVertexForTriangle1);
 				angleWithMiddlePointInTriangle2 = GetAngle(newTriangle2, totalVertexForTriangle1);
 				newTriangle2.CopyTo(oldNewTriangle2);
 			}
-			// As with triangle1, only the cosine found by the loop survives; the side vertex is
-			// taken from the original triangle2.
-			triangle2.CopyTo(newTriangle2);
+			// As with triangle1, the last triangle from the loop is kept; the side vertex is
+			// taken from the same triangle as the cosine.
+			oldNewTriangle2.CopyTo(newTriangle2);
 
 			// длины отрезков от вершины общего ребра, равные половине общего ребра, деленной на косинус угла
 			double firstRibCoord = GetEuclidDistance(totalRib.StartPoint.Coordinates, totalRib.EndPoint.Coordinates);
@@ -494,6 +494,9 @@ namespace PackagesLib
 				v4.Coordinates[2] = (v2.Coordinates[2] + middlePoint.Coordinates[2]) / 2;
 				coord1 = GetYAtPlane(v1.Coordinates[0], v1.Coordinates[2], normVector);
 				coord2 = GetYAtLine(v1.Coordinates[0], v1.Coordinates[2],
+					p1x, p1y, p1z, p2x, p2y, p2z);
+				coord3 = GetYAtPlane(v2.Coordinates[0], v2.Coordinates[2], normVector);
+				coord4 = GetYAtLine(v2.Coordinates[0], v2.Coordinates[2],
 					p1x, p1y, p1z, p2x, p2y, p2z);
 
 				double coord1_1 = GetYAtPlane(v3.Coordinates[0], v3.Coordinates[2], normVector);
