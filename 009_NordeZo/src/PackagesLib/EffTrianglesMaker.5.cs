@@ -62,11 +62,14 @@ namespace PackagesLib
 
                 // This check runs on the same index j right after the check above, so when one
                 // side matched and was removed, the side that moved into slot j is tested against
-                // the second edge of the triangle.
-                if (externalSides_2[j].StartPoint.IndexOfDMU == concaveTriangle.Vertexes[1].IndexOfDMU &&
+                // the second edge of the triangle. After a removal by that test, slot j is tested
+                // again.
+                if (j < externalSides_2.Count &&
+                    externalSides_2[j].StartPoint.IndexOfDMU == concaveTriangle.Vertexes[1].IndexOfDMU &&
                     externalSides_2[j].EndPoint.IndexOfDMU == concaveTriangle.Vertexes[2].IndexOfDMU)
                 {
                     externalSides_2.RemoveAt(j);
+                    j--;
                 }
             }
 
@@ -116,19 +119,26 @@ namespace PackagesLib
                     int t;
                     for (t = 0; t < externalSides_2.Count; t++)
                     {
-                        // Same directed match as before the loop: the sides from vertex 0 to 1 and
-                        // from vertex 1 to 2 of the accepted triangle leave the boundary, and the
-                        // second test also looks at slot t after a removal.
-                        if (externalSides_2[t].StartPoint.IndexOfDMU == newTriangles[0].Vertexes[0].IndexOfDMU &&
-                            externalSides_2[t].EndPoint.IndexOfDMU == newTriangles[0].Vertexes[1].IndexOfDMU)
+                        // Either direction counts here: the sides between vertex 0 and 1 and
+                        // between vertex 1 and 2 of the accepted triangle leave the boundary, and the
+                        // second test also looks at slot t after a removal while t is in range. After
+                        // a removal by the second test, slot t is tested again.
+                        if ((externalSides_2[t].StartPoint.IndexOfDMU == newTriangles[0].Vertexes[0].IndexOfDMU &&
+                             externalSides_2[t].EndPoint.IndexOfDMU == newTriangles[0].Vertexes[1].IndexOfDMU) ||
+                            (externalSides_2[t].StartPoint.IndexOfDMU == newTriangles[0].Vertexes[1].IndexOfDMU &&
+                             externalSides_2[t].EndPoint.IndexOfDMU == newTriangles[0].Vertexes[0].IndexOfDMU))
                         {
                             externalSides_2.RemoveAt(t);
                         }
 
-                        if (externalSides_2[t].StartPoint.IndexOfDMU == newTriangles[0].Vertexes[1].IndexOfDMU &&
-                            externalSides_2[t].EndPoint.IndexOfDMU == newTriangles[0].Vertexes[2].IndexOfDMU)
+                        if (t < externalSides_2.Count &&
+                            ((externalSides_2[t].StartPoint.IndexOfDMU == newTriangles[0].Vertexes[1].IndexOfDMU &&
+                              externalSides_2[t].EndPoint.IndexOfDMU == newTriangles[0].Vertexes[2].IndexOfDMU) ||
+                             (externalSides_2[t].StartPoint.IndexOfDMU == newTriangles[0].Vertexes[2].IndexOfDMU &&
+                              externalSides_2[t].EndPoint.IndexOfDMU == newTriangles[0].Vertexes[1].IndexOfDMU)))
                         {
                             externalSides_2.RemoveAt(t);
+                            t--;
                         }
                     }
 
