@@ -392,9 +392,9 @@ namespace PackagesLib
             // triangle.
             bool isConcave = false;
 
-            // Each qualifying side overwrites isConcave and nothing breaks out of the loop. The
-            // returned value reflects only the last side in list order that passes the filters, so
-            // reordering externalSides can change the result.
+            // Each qualifying side sets isConcave, and the first one that intersects the test
+            // segment sets it to false and ends the loop, so the list order does not change the
+            // result.
             for (int k = 0; k < externalSides.Count; k++)
             {
                 // Skip the external side that is the triangle's first rib, whichever way round it
@@ -421,6 +421,7 @@ namespace PackagesLib
                         if (inter) // oposto de concave triangle => non convex triangle
                         {
                             isConcave = false;
+                            break;
                         }
                         else
                         {
@@ -474,14 +475,14 @@ namespace PackagesLib
             // create the third Rib
             segment3.StartPoint.IndexOfDMU = v1.IndexOfDMU;
             segment3.StartPoint.Coordinates[0] = v1.Coordinates[0];
-            segment3.StartPoint.Coordinates[1] = v1.Coordinates[1];
+            segment3.StartPoint.Coordinates[1] = 0.0;
             segment3.StartPoint.Coordinates[2] = v1.Coordinates[2];
 
             // Segment 3 runs from v1 to v2, so e1 points away from v1 through v2. It is the
             // direction of the test segment extended beyond v2.
             segment3.EndPoint.IndexOfDMU = v2.IndexOfDMU;
             segment3.EndPoint.Coordinates[0] = v2.Coordinates[0];
-            segment3.EndPoint.Coordinates[1] = v2.Coordinates[1];
+            segment3.EndPoint.Coordinates[1] = 0.0;
             segment3.EndPoint.Coordinates[2] = v2.Coordinates[2];
 
             // create the vector of any side of the triangle
