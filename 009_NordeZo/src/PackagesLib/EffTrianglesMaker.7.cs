@@ -584,6 +584,13 @@ namespace PackagesLib
                 {
                     isIntersection = false;
                 }
+                else
+                {
+                    intersectionPoint.Coordinates[0] = (segment.StartPoint.Coordinates[0] + segment.EndPoint.Coordinates[0]) / 2;
+                    intersectionPoint.Coordinates[1] = (segment.StartPoint.Coordinates[1] + segment.EndPoint.Coordinates[1]) / 2;
+                    intersectionPoint.Coordinates[2] = (segment.StartPoint.Coordinates[2] + segment.EndPoint.Coordinates[2]) / 2;
+                    return true;
+                }
                 // Each step halves the bracket. For example, with y running from 10 down to 0 and
                 // a level of 4, the first midpoint has y 5, which is above 4, so P3 moves down to
                 // it. The next midpoint has y 2.5, which is below 4, so P4 moves up to it. This
