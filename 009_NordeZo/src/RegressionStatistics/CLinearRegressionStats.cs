@@ -194,14 +194,15 @@ namespace RegressionStatistics
         {
             get
             {
+                GetYVals_Predicted();
+                GetRegressionResiduals();
                 int num = _y_observed.Length;
                 CStatParameter[] ResidualsDescr = new CStatParameter[num];
                 for (int i = 0; i < num; i++)
                 {
                     ResidualsDescr[i] = new CStatParameter();
                     // The residual array must be at least as long as the observed Y array. It is
-                    // filled only by GetRegressionResiduals, so read DeterminationCoefficient or
-                    // another refreshing member first.
+                    // filled by GetRegressionResiduals, which runs at the start of this getter.
                     ResidualsDescr[i].Value = _residuals[i];
                     ResidualsDescr[i].DescriptionRus = "Остаток линейной регрессии " + i;
                     ResidualsDescr[i].DescriptionEng = "Linear regression residual " + i;
@@ -769,6 +770,7 @@ namespace RegressionStatistics
         // Get residual square sum
         public double GetResidualSquareSum()
         {
+            GetYVals_Predicted();
             int num = _y_observed.Length;
             double dblMean = GetYMean();
             double dblSumResiduals = 0;
@@ -955,13 +957,13 @@ namespace RegressionStatistics
             double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, num1 - num2 - 1);
             double dblResidualVariance = GetResidualVariance();
             double dblResidSquareSum = Math.Sqrt(dblResidualVariance);
-            // This half-width is t·s/sqrt(n - k - 1), which is not built from the C_00 standard
-            // error used in GetConfidenceIntervalForCoefficient(0). The two methods therefore give
-            // different intervals for the same free term.
-            conf_int_free_term.LowerBound.Value = (_regression_coeffs[0] - tabl_t_statistics * (dblResidSquareSum / Math.Sqrt(num1 - num2 - 1)));
+            // This half-width is t·SE, built from the C_00 standard error as in
+            // GetConfidenceIntervalForCoefficient(0).
+            double dblStdFreeTermError = GetStandardErrorForCoefficient(0);
+            conf_int_free_term.LowerBound.Value = (_regression_coeffs[0] - tabl_t_statistics * dblStdFreeTermError);
             conf_int_free_term.LowerBound.DescriptionRus = "Нижняя граница доверительного интервала для свободного члена линейной регрессии";
             conf_int_free_term.LowerBound.DescriptionEng = "Lower confidence bound for free term of linear regression";
-            conf_int_free_term.UpperBound.Value = (_regression_coeffs[0] + tabl_t_statistics * (dblResidSquareSum / Math.Sqrt(num1 - num2 - 1)));
+            conf_int_free_term.UpperBound.Value = (_regression_coeffs[0] + tabl_t_statistics * dblStdFreeTermError);
             conf_int_free_term.UpperBound.DescriptionRus = "Верхняя граница доверительного интервала для свободного члена линейной регрессии";
             conf_int_free_term.UpperBound.DescriptionEng = "Upper confidence bound for free term of linear regression";
             return conf_int_free_term;
@@ -1059,9 +1061,8 @@ namespace RegressionStatistics
         // Get standard error for particular Y value
         public double GetStandardErrorForYi(int i_y_observed)
         {
-            // Unlike the confidence-interval method, this does not refresh predictions or
-            // residuals first. It uses whatever the shared fields hold, so a prior call such as
-            // the R square computation must have run.
+            // Unlike the confidence-interval method, this does not refresh residuals first. The
+            // residual variance it reads refreshes the predictions itself.
             double dblResidVar = GetResidualVariance();
             double dblResidSqrt = Math.Sqrt(dblResidVar);
             double[,] TransformedArgMatrix = TransformArgumentMatrix_X();
