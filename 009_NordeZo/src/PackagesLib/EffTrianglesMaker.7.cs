@@ -605,6 +605,11 @@ namespace PackagesLib
                     // The y value is read from the fixed P1-P2 line at the midpoint's x and z, not
                     // taken from the midpoint itself.
                     double x1y = GetYAtLine(pX.Coordinates[0], pX.Coordinates[2], P1x, P1y, P1z, P2x, P2y, P2z);
+                    if (double.IsNaN(x1y))
+                    {
+                        // Shared X or Z at both ends: the midpoint's own Y lies on the segment.
+                        x1y = pX.Coordinates[1];
+                    }
                     if (Math.Abs(x1y - levelY) > eps)
                     {
                         // If the y value is above the level the upper end moves down, and
