@@ -363,10 +363,10 @@ namespace PackagesLib {
 					vert[0].Coordinates[2] = pointsParetoYOX[k].Coordinates[2];
 					vert.Add(new CPolyVertex());
 					vert[1].Coordinates = new double[3];
-					// Vertex 1 takes its DMU index from point k but its x and y from point k + 1,
-					// and vertex 3 takes the z of source point k; the four corners go around the
-					// strip between the two drop lines.
-					vert[1].IndexOfDMU = paretoYOX[k].IndexOfDMU;
+					// Vertex 1 takes its DMU index, x and y from point k + 1, and vertex 3 takes the
+					// z of source point k; the four corners go around the strip between the two
+					// drop lines.
+					vert[1].IndexOfDMU = paretoYOX[k+1].IndexOfDMU;
 					vert[1].Coordinates[0] = paretoYOX[k+1].Coordinates[0];
 					vert[1].Coordinates[1] = paretoYOX[k+1].Coordinates[1];
 					vert[1].Coordinates[2] = pointsParetoYOX[k+1].Coordinates[2];
