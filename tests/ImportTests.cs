@@ -55,6 +55,8 @@ public class ImportTests : IDisposable
         Assert.Equal(5, val("South", "Capital"));
         Assert.Equal(7, val("West", "Labour"));
         Assert.Equal(9, val("West", "Output"));
+        // The import has closed the CSV file again.
+        new FileStream(csv, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
     }
 
     [Fact]

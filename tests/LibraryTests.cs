@@ -114,6 +114,11 @@ public class DerivativesTests
         UserFunctionEx lin = (a, c) => c[0] + c[1] * a[0];
         var jc = CDerivatives.GetJacobiMatrixByCoefficients(new[] { lin }, new double[,] { { 3 } }, new double[,] { { 1, 2 } }, 1e-6);
         Assert.Equal(new[] { 1.0, 3 }, new[] { jc[0, 0], jc[0, 1] }, new Close());
+
+        // Nested forward differences of x^3 at 1 with eps = 0.01: (3.0907 - 3.0301) / 0.01 = 6.06,
+        // not the 6 that first derivatives rounded to 2 decimals give.
+        Assert.Equal(6.06, CDerivatives.GetSecondPartialDerivative(a => a[0] * a[0] * a[0], new[] { 1.0 }, 0, 0, 0.01), 6);
+        Assert.Equal(6.06, CDerivatives.GetSecondPartialDerivativeEx((a, c) => c[0] * a[0] * a[0] * a[0], new[] { 1.0 }, new[] { 1.0 }, 0, 0, 0.01), 6);
     }
 
     class Close : System.Collections.Generic.IEqualityComparer<double>

@@ -66,6 +66,11 @@ public class RegressionTests
         Assert.False(stats.CheckCoefficientSignificance(0));
         // F(0.05; 1, 3) = 10.13 < 37.5 < F(0.05; 3, 1) = 215.7: the degrees of freedom must go (k, n-k-1).
         Assert.True(stats.CheckModelSignificance());
+        // The free term's interval is a +- t * SE(a), as for coefficient 0.
+        CConfidenceInterval free = ((CLinearRegressionStats)stats).GetConfidenceIntervalForFreeTerm();
+        CConfidenceInterval a = stats.GetConfidenceIntervalForCoefficient(0);
+        Assert.Equal(a.LowerBound.Value, free.LowerBound.Value, 9);
+        Assert.Equal(a.UpperBound.Value, free.UpperBound.Value, 9);
     }
 
     [Fact]
