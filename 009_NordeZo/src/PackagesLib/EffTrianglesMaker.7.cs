@@ -584,6 +584,13 @@ namespace PackagesLib
                 {
                     isIntersection = false;
                 }
+                else
+                {
+                    intersectionPoint.Coordinates[0] = (segment.StartPoint.Coordinates[0] + segment.EndPoint.Coordinates[0]) / 2;
+                    intersectionPoint.Coordinates[1] = (segment.StartPoint.Coordinates[1] + segment.EndPoint.Coordinates[1]) / 2;
+                    intersectionPoint.Coordinates[2] = (segment.StartPoint.Coordinates[2] + segment.EndPoint.Coordinates[2]) / 2;
+                    return true;
+                }
                 // Each step halves the bracket. For example, with y running from 10 down to 0 and
                 // a level of 4, the first midpoint has y 5, which is above 4, so P3 moves down to
                 // it. The next midpoint has y 2.5, which is below 4, so P4 moves up to it. This
@@ -598,6 +605,11 @@ namespace PackagesLib
                     // The y value is read from the fixed P1-P2 line at the midpoint's x and z, not
                     // taken from the midpoint itself.
                     double x1y = GetYAtLine(pX.Coordinates[0], pX.Coordinates[2], P1x, P1y, P1z, P2x, P2y, P2z);
+                    if (double.IsNaN(x1y))
+                    {
+                        // Shared X or Z at both ends: the midpoint's own Y lies on the segment.
+                        x1y = pX.Coordinates[1];
+                    }
                     if (Math.Abs(x1y - levelY) > eps)
                     {
                         // If the y value is above the level the upper end moves down, and
