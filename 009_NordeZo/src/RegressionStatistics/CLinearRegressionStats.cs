@@ -276,11 +276,11 @@ namespace RegressionStatistics
         {
             get
             {
-                int num1 = CLinearRegressionStats._y_observed.Length;
-                int num2 = CLinearRegressionStats._x_regr_func_args.GetLength(1);
+                int nObs = CLinearRegressionStats._y_observed.Length;
+                int nArgs = CLinearRegressionStats._x_regr_func_args.GetLength(1);
                 CStatParameter num_DegreesOfFreedom_T_test = new CStatParameter();
                 // This equals the residual degrees of freedom, n - k - 1.
-                num_DegreesOfFreedom_T_test.Value = num1 - num2 - 1;
+                num_DegreesOfFreedom_T_test.Value = nObs - nArgs - 1;
                 num_DegreesOfFreedom_T_test.DescriptionRus = "Количество степеней свободы t-статистики Стьюдента и F-статистики Фишера";
                 num_DegreesOfFreedom_T_test.DescriptionEng = "Degrees of freedom for Student's t-test and Fisher's F-test";
                 return num_DegreesOfFreedom_T_test;
@@ -570,11 +570,11 @@ namespace RegressionStatistics
         // Get degrees of freedom for total Y square sum
         public int GetDegreesOfFreedom_Total()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             // The total degrees of freedom are n - 1, because the mean is estimated from the data.
             // The X column count read above does not affect the result.
-            return num1 - 1;
+            return nObs - 1;
         }
 
         // Get degrees of freedom for predicted Y square sum
@@ -589,12 +589,12 @@ namespace RegressionStatistics
         // Get degrees of freedom for residuals square sum
         public int GetDegreesOfFreedom_Residuals()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             // The residual degrees of freedom are n - k - 1, because one extra degree is taken by
             // the free term. With n ≤ k + 1 this is zero or negative, and every variance and t
             // quantile that uses it becomes meaningless.
-            return num1 - num2 - 1;
+            return nObs - nArgs - 1;
         }
 
         // Get predicted Y values
@@ -623,16 +623,16 @@ namespace RegressionStatistics
         // Get average argument values for function
         public double[] GetAverageXValues()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
-            double[] avgX = new double[num2];
-            for (int i = 0; i < num1; i++)
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
+            double[] avgX = new double[nArgs];
+            for (int i = 0; i < nObs; i++)
             {
-                for (int j = 0; j < num2; j++)
+                for (int j = 0; j < nArgs; j++)
                 {
                     // Each term is divided by n as it is added, so the sum ends as the mean. With
                     // no rows the loop never runs and every mean stays 0.
-                    avgX[j] += _x_regr_func_args[i, j] / num1;
+                    avgX[j] += _x_regr_func_args[i, j] / nObs;
                 }
             }
             return avgX;
@@ -686,55 +686,55 @@ namespace RegressionStatistics
         // Get residual variance
         public double GetResidualVariance()
         {
-            int num1 = GetDegreesOfFreedom_Residuals();
-            double num2 = GetResidualSquareSum();
+            int dfResiduals = GetDegreesOfFreedom_Residuals();
+            double residualSquareSum = GetResidualSquareSum();
             // The residual variance is SS_res/(n - k - 1). For example, SS_res = 34 with 17
             // degrees of freedom gives 2. The division is floating-point, so zero degrees of
             // freedom yields infinity or NaN rather than throwing.
-            double dblResidualVariance = num2 / num1;
+            double dblResidualVariance = residualSquareSum / dfResiduals;
             return dblResidualVariance;
         }
 
         // Get average Y values
         public double GetYMean()
         {
-            int num1 = _y_observed.Length;
-            double num2 = 0;
-            int num3;
-            for (num3 = 0; num3 < num1; num3++)
+            int nObs = _y_observed.Length;
+            double sum = 0;
+            int i;
+            for (i = 0; i < nObs; i++)
             {
-                num2 = num2 + _y_observed[num3];
+                sum = sum + _y_observed[i];
             }
             // With no observations this divides 0 by 0 and returns NaN.
-            double dblYMean = num2 / num1;
+            double dblYMean = sum / nObs;
             return dblYMean;
         }
 
         // Get standard deviation X
         public double[] GetStandardDeviations_X()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
-            double[] dblDevSquaresSum = new double[num2];
-            double[] dblStandardDeviations = new double[num2];
-            int num3;
-            for (int i = 0; i < num2; i++)
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
+            double[] dblDevSquaresSum = new double[nArgs];
+            double[] dblStandardDeviations = new double[nArgs];
+            int row;
+            for (int i = 0; i < nArgs; i++)
             {
-                double num4 = 0;
+                double devSquareSum = 0;
                 double w = 0;
-                for (num3 = 0; num3 < num1; num3++)
+                for (row = 0; row < nObs; row++)
                 {
-                    w = w + _x_regr_func_args[num3, i];
+                    w = w + _x_regr_func_args[row, i];
                 }
-                double dblMean = w / num1;
-                for (num3 = 0; num3 < num1; num3++)
+                double dblMean = w / nObs;
+                for (row = 0; row < nObs; row++)
                 {
-                    num4 = num4 + (_x_regr_func_args[num3, i] - dblMean) * (_x_regr_func_args[num3, i] - dblMean);
+                    devSquareSum = devSquareSum + (_x_regr_func_args[row, i] - dblMean) * (_x_regr_func_args[row, i] - dblMean);
                 }
                 // This divides by n, not n - 1, so it is the population standard deviation of each
                 // X column. For example, the values 1, 2, 3 give variance 2/3 and deviation ≈
                 // 0.816.
-                double dblVariance = num4 / num1;
+                double dblVariance = devSquareSum / nObs;
                 double dblStdDeviation = Math.Sqrt(dblVariance);
                 dblStandardDeviations[i] = dblStdDeviation;
             }
@@ -785,9 +785,9 @@ namespace RegressionStatistics
         public double GetTotalVariance_Y()
         {
             double[] y_observed = _y_observed;
-            int num = GetDegreesOfFreedom_Total();
-            double num2 = GetTotalSquareSum();
-            double dblTotalVariance = num2 / num;
+            int dfTotal = GetDegreesOfFreedom_Total();
+            double totalSquareSum = GetTotalSquareSum();
+            double dblTotalVariance = totalSquareSum / dfTotal;
             return dblTotalVariance;
         }
 
@@ -795,10 +795,10 @@ namespace RegressionStatistics
         public double GetPredictedVariance_Y()
         {
             double[] y_predicted = GetYVals_Predicted();
-            int num1 = GetDegreesOfFreedom_Regression();
-            int num2 = _x_regr_func_args.GetLength(1);
-            double num3 = GetPredictedSquareSum();
-            double dblPredictedVariance = num3 / num1;
+            int dfRegression = GetDegreesOfFreedom_Regression();
+            int nArgs = _x_regr_func_args.GetLength(1);
+            double predictedSquareSum = GetPredictedSquareSum();
+            double dblPredictedVariance = predictedSquareSum / dfRegression;
             return dblPredictedVariance;
         }
 
@@ -837,14 +837,14 @@ namespace RegressionStatistics
         // ? Get adjusted R square
         public double GetAdjustedRSquare()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             double dblRSquare = GetRSquare();
             // The adjustment is 1 - (1 - R²)(n - 1)/(n - k - 1), where n is the number of
             // observations and k the number of X columns. For example, R² = 0.8, n = 20 and k = 2
             // gives 1 - 0.2·19/17 ≈ 0.776. The double cast keeps the ratio from being truncated by
             // integer division.
-            double dblAdjustedRSqare = 1 - (1 - dblRSquare) * ((double)(num1 - 1) / (num1 - num2 - 1));
+            double dblAdjustedRSqare = 1 - (1 - dblRSquare) * ((double)(nObs - 1) / (nObs - nArgs - 1));
             return dblAdjustedRSqare;
         }
 
@@ -893,9 +893,9 @@ namespace RegressionStatistics
         // Check coefficient significance by calculating t-statistics
         public bool CheckCoefficientSignificance(int i_coeff)
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
-            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, num1 - num2 - 1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
+            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, nObs - nArgs - 1);
             double dblTStatistics = GetTStatisticsForCoefficient(i_coeff);
             bool is_coef_signif = false;
             // A coefficient counts as significant when |t| is at least the tabulated quantile.
@@ -914,22 +914,22 @@ namespace RegressionStatistics
         // Get F-statistics for whole regression model
         public double GetFStatisticsForWholeRegression()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             double dblRSquare = GetRSquare();
             // F is (R²/(1 - R²))·((n - k - 1)/k). For example, R² = 0.8, n = 20 and k = 2 gives
             // 4·17/2 = 34. A perfect fit (R² = 1) divides by zero, and k = 0 makes the second
             // factor infinite.
-            double dblFStatistics = dblRSquare / (1 - dblRSquare) * ((double)(num1 - num2 - 1) / num2);
+            double dblFStatistics = dblRSquare / (1 - dblRSquare) * ((double)(nObs - nArgs - 1) / nArgs);
             return dblFStatistics;
         }
 
         // Check model significance by calculating F-statistics
         public bool CheckModelSignificance()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
-            double tabl_f_statistics = CDistributions.GetTabularFStatistics(_lvlSignificance, num2, num1 - num2 - 1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
+            double tabl_f_statistics = CDistributions.GetTabularFStatistics(_lvlSignificance, nArgs, nObs - nArgs - 1);
             double dblFStat = GetFStatisticsForWholeRegression();
             bool is_model_signif = false;
             // The model counts as significant when F is at least the tabulated value. Degrees of
@@ -950,11 +950,11 @@ namespace RegressionStatistics
         public CConfidenceInterval GetConfidenceIntervalForFreeTerm()
         {
             CConfidenceInterval conf_int_free_term = new CConfidenceInterval();
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             double[] dblPredictedVals = GetYVals_Predicted();
             double[] dblRegrResiduals = GetRegressionResiduals();
-            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, num1 - num2 - 1);
+            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, nObs - nArgs - 1);
             double dblResidualVariance = GetResidualVariance();
             double dblResidSquareSum = Math.Sqrt(dblResidualVariance);
             // This half-width is t·SE, built from the C_00 standard error as in
@@ -972,11 +972,11 @@ namespace RegressionStatistics
         // Get confidence interval for X coefficients
         public CConfidenceInterval GetConfidenceIntervalForCoefficient(int i_coeff)
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             // Despite its name, this variable holds the tabulated t quantile, not a count of
             // degrees of freedom.
-            double dblDegreesOfFreedom = CDistributions.GetTabularTStatistics(_lvlSignificance, num1 - num2 - 1);
+            double dblDegreesOfFreedom = CDistributions.GetTabularTStatistics(_lvlSignificance, nObs - nArgs - 1);
             double[] dblYPredicted = GetYVals_Predicted();
             double[] dblRegrResiduals = GetRegressionResiduals();
             CConfidenceInterval conf_int = new CConfidenceInterval();
@@ -994,25 +994,25 @@ namespace RegressionStatistics
         // Transform X values array for prognostic function creation
         private double[,] TransformArgumentMatrix_X()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             // This is the design matrix with a leading column of ones for the free term, so
             // coefficient index 0 is the free term and index j + 1 pairs with X column j. This
             // matches the labelling in RegressionCoefficientsDescription.
-            double[,] x_arr_regr = new double[num1, num2 + 1];
-            List<List<double>> dblRegrLinFuncArgs = new List<List<double>>(num1);
-            for (int i = 0; i < num1; i++)
+            double[,] x_arr_regr = new double[nObs, nArgs + 1];
+            List<List<double>> dblRegrLinFuncArgs = new List<List<double>>(nObs);
+            for (int i = 0; i < nObs; i++)
             {
-                dblRegrLinFuncArgs.Add(new List<double>(num2));
+                dblRegrLinFuncArgs.Add(new List<double>(nArgs));
                 dblRegrLinFuncArgs[i].Add(1);
-                for (int j = 0; j < num2; j++)
+                for (int j = 0; j < nArgs; j++)
                 {
                     dblRegrLinFuncArgs[i].Add(_x_regr_func_args[i, j]);
                 }
             }
-            for (int i = 0; i < num1; i++)
+            for (int i = 0; i < nObs; i++)
             {
-                for (int j = 0; j < (num2 + 1); j++)
+                for (int j = 0; j < (nArgs + 1); j++)
                 {
                     x_arr_regr[i, j] = dblRegrLinFuncArgs[i][j];
                 }
@@ -1024,15 +1024,15 @@ namespace RegressionStatistics
         public CConfidenceInterval GetConfidenceIntervalForYi(int i_y_predicted)
         {
             CConfidenceInterval conf_int_y_predicted = new CConfidenceInterval();          
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             double[] dblYPredicted = GetYVals_Predicted();
             double[] dblRegrResiduals = GetRegressionResiduals();
             double dblResidVar = GetResidualVariance();
             double dblResidSqrt = Math.Sqrt(dblResidVar);
             double[,] TransformedArgMatrix = TransformArgumentMatrix_X();
             double[] ArgMatrixIndexed_Yi = new double[TransformedArgMatrix.GetLength(1)];
-            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, num1 - num2 - 1);
+            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, nObs - nArgs - 1);
             for (int i = 0; i < TransformedArgMatrix.GetLength(1); i++)
             {
                 // Row i of the design matrix, including the leading 1, is the x vector for
@@ -1110,14 +1110,14 @@ namespace RegressionStatistics
         public CConfidenceInterval GetConfidenceIntervalForYByXValues(double[] func_args)
         {
             CConfidenceInterval conf_int_y_predicted = new CConfidenceInterval();
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
             double[] dblRegrResiduals = GetRegressionResiduals();
             double dblResidVar = GetResidualVariance();
             double dblResidSqrt = Math.Sqrt(dblResidVar);
             double[,] TransformedArgMatrix = TransformArgumentMatrix_X();
             double regr_dep = GetPredictedYByXValues(func_args);
-            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, num1 - num2 - 1);
+            double tabl_t_statistics = CDistributions.GetTabularTStatistics(_lvlSignificance, nObs - nArgs - 1);
             double[] ArgCoeffsGiven = new double[TransformedArgMatrix.GetLength(1)];
             ArgCoeffsGiven[0]=1;
             for (int j = 1; j < TransformedArgMatrix.GetLength(1); j++)
@@ -1147,9 +1147,9 @@ namespace RegressionStatistics
         // Print all parameters calculated for particular regression
         public void PrintRegressionParameters()
         {
-            int num1 = _y_observed.Length;
-            int num2 = _x_regr_func_args.GetLength(1);
-            int num3 = _regression_coeffs.Length;
+            int nObs = _y_observed.Length;
+            int nArgs = _x_regr_func_args.GetLength(1);
+            int nCoeffs = _regression_coeffs.Length;
             // DeterminationCoefficient is printed early because it refreshes the predictions and
             // residuals that later entries, such as the square sums and variances, read from the
             // shared fields.
@@ -1171,7 +1171,7 @@ namespace RegressionStatistics
             PrintStatisticalParameter(FStatistics_WholeRegression);
             // Each loop pass re-evaluates whole array properties just to take one element, so the
             // cost grows quadratically, with repeated matrix inversions.
-            for (int i = 0; i < num3; i++)
+            for (int i = 0; i < nCoeffs; i++)
             {
                 PrintStatisticalParameter(RegressionCoefficientsDescription[i]);
                 PrintStatisticalParameter(ConfidenceIntervals_Coefficients[i].LowerBound);
@@ -1179,7 +1179,7 @@ namespace RegressionStatistics
                 PrintStatisticalParameter(StandardCoefficientErrors[i]);
                 PrintStatisticalParameter(PartialFStatistics[i]);
             }
-            for (int i = 0; i < num1; i++)
+            for (int i = 0; i < nObs; i++)
             {
                 PrintStatisticalParameter(YObservedValuesDescription[i]);
                 PrintStatisticalParameter(Y_PredictedValuesDescription[i]);
