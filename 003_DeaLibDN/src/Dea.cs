@@ -30,7 +30,7 @@ partial class Dea : System.IDisposable {
 				// constr is never restored, so shifts from earlier tries add up.
 				constr[i] += ii;
 			}
-			iErr = Module1.iu(smplx, coef, (int)_mov, constr);
+			iErr = Module1.simplex(smplx, coef, (int)_mov, constr);
 			if(iErr == 0) {
 				return true;
 			} else if(iErr == 5) {

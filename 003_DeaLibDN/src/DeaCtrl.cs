@@ -62,7 +62,7 @@ public partial class DeaCtrl : IDisposable {
 		_forCalc = null;
 	}
 
-	unsafe void lt() {
+	unsafe void freeData() {
 		C2DArray* pFArr;
 		if((pFArr = _data) != null)
 		{
@@ -251,25 +251,25 @@ public partial class DeaCtrl : IDisposable {
 		switch(tt)
 		{
 			case TaskTypeE.tteInputBCC:
-				Module1.ig(_vtypes, _data, deaE);
+				Module1.loadInputBCC(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteOutputBCC:
-				Module1.ih(_vtypes, _data, deaE);
+				Module1.loadOutputBCC(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteAdditional:
 				break;
 			case TaskTypeE.tteInputCCR:
-				Module1.ii(_vtypes, _data, deaE);
+				Module1.loadInputCCR(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteOutputCCR:
-				Module1.ij(_vtypes, _data, deaE);
+				Module1.loadOutputCCR(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteInputCCRMix:
 				// The mix types load the _data2 buffer.
-				Module1.ii(_vtypes, _data2, deaE);
+				Module1.loadInputCCR(_vtypes, _data2, deaE);
 				break;
 			case TaskTypeE.tteOutputCCRMix:
-				Module1.ij(_vtypes, _data2, deaE);
+				Module1.loadOutputCCR(_vtypes, _data2, deaE);
 				break;
 		}
 		CheckForCalc();
@@ -336,7 +336,7 @@ public partial class DeaCtrl : IDisposable {
 	//
 	virtual protected void Dispose(bool a) {
 		if(a) {
-			lt();
+			freeData();
 		}
 	}
 	public void Dispose() {

@@ -91,7 +91,7 @@ partial class Dea {
 				else
 					row[NCol - 1] = xo;
 			}
-			iErr = Module1.iu(_smplx, _coef, (int)_mov, _constr);
+			iErr = Module1.simplex(_smplx, _coef, (int)_mov, _constr);
 			if(iErr == 5)
 			{
 				if(!Regular(_smplx, _coef, _constr, NCol))

@@ -50,25 +50,25 @@ namespace DeaLibDN
 		}
 
 		/// <summary>Input BCC</summary>
-		public static void ig(List<VarType> vtypes, C2DArray* data, Dea dea)
+		public static void loadInputBCC(List<VarType> vtypes, C2DArray* data, Dea dea)
 		{
 			load(vtypes, data, dea, TargetFuncType.tftMinimise, true);
 		}
 
 		/// <summary>Output BCC</summary>
-		public static void ih(List<VarType> vtypes, C2DArray* data, Dea dea)
+		public static void loadOutputBCC(List<VarType> vtypes, C2DArray* data, Dea dea)
 		{
 			load(vtypes, data, dea, TargetFuncType.tftMaximise, true);
 		}
 
 		/// <summary>Input CCR and CCR-Mix</summary>
-		public static void ii(List<VarType> vtypes, C2DArray* data, Dea dea)
+		public static void loadInputCCR(List<VarType> vtypes, C2DArray* data, Dea dea)
 		{
 			load(vtypes, data, dea, TargetFuncType.tftMinimise, false);
 		}
 
 		/// <summary>Output CCR and CCR-Mix</summary>
-		public static void ij(List<VarType> vtypes, C2DArray* data, Dea dea)
+		public static void loadOutputCCR(List<VarType> vtypes, C2DArray* data, Dea dea)
 		{
 			load(vtypes, data, dea, TargetFuncType.tftMaximise, false);
 		}
@@ -98,7 +98,7 @@ namespace DeaLibDN
 		/// Returns 0 at the optimum (x in smplx->x), 2 infeasible, 3 unbounded, 5 when it stalls.
 		/// coef and constr are left unchanged.
 		/// </summary>
-		public static int iu(CSimplex* smplx, double* coef, int mov, double* constr)
+		public static int simplex(CSimplex* smplx, double* coef, int mov, double* constr)
 		{
 			int m = smplx->nrows, N = smplx->ncols, n = N - 1, w = n + m + 1;
 			int i, j, code;
