@@ -31,9 +31,9 @@ namespace CsvImport
             // The first reader is only used to count records, and the second pass starts over on a
             // new reader.
             int length = 0;
-            using (var foo = parseFile())
+            using (var counter = parseFile())
             {
-                while (foo.Read())
+                while (counter.Read())
                 {
                     length++;
                 }

@@ -3426,8 +3426,8 @@ namespace DEA
                 currReport.Add(this.CreateElementN(this.CountDmu + 3, 3, superpoorList.Count));
             }
 
-            string sssss = NordeZo.AppCtrl.ResString("proc_1530_");
-            currReport.Add(this.CreateHeader(this.CountDmu + 4, 0, sssss));
+            string s11 = NordeZo.AppCtrl.ResString("proc_1530_");
+            currReport.Add(this.CreateHeader(this.CountDmu + 4, 0, s11));
             currReport.Add(this.CreateElementN(this.CountDmu + 4, 1, this.CountDmu));
 
             currReport.Add(this.CreateHeader(this.CountDmu + 4, 2, ""));

@@ -809,8 +809,8 @@ namespace PackagesLib
                 }
                 // The facet is built from t1, t2 and the full intersegmentPoints list. The
                 // de-duplicated uniquePoints are not passed on.
-                CPolygon qqq = CreateFacetCCR(t1, t2, intersegmentPoints);
-                resFacets.Add(qqq);
+                CPolygon facet = CreateFacetCCR(t1, t2, intersegmentPoints);
+                resFacets.Add(facet);
             }
 
             return resFacets;

@@ -329,7 +329,7 @@ namespace PackagesLib
                 pointsForLast[i].Coordinates[2] = aux[i].Coordinates[2];
             }
 
-            List<CPolyVertex> aaa = new List<CPolyVertex>();
+            List<CPolyVertex> paretoSlaterYOX = new List<CPolyVertex>();
 
             // When the first column had several points, p's first two entries are that column's
             // bottom and top. They are swapped out for the full column, ordered by
@@ -345,19 +345,19 @@ namespace PackagesLib
                 List<CPolyVertex> sortedStrongEffY1 = SortPointsIncreaseY(strongEff2PointsYOX);
                 for (int i = 0; i < sortedStrongEffY1.Count; i++)
                 {
-                    aaa.Add(sortedStrongEffY1[i]);
+                    paretoSlaterYOX.Add(sortedStrongEffY1[i]);
                 }
 
                 for (int i = 0; i < p.Count; i++)
                 {
-                    aaa.Add(p[i]);
+                    paretoSlaterYOX.Add(p[i]);
                 }
             }
             else
             {
                 for (int i = 0; i < p.Count; i++)
                 {
-                    aaa.Add(p[i]);
+                    paretoSlaterYOX.Add(p[i]);
                 }
             }
 
@@ -366,15 +366,15 @@ namespace PackagesLib
             // point sorted by SortPointsIncreaseX, so the horizontal edge keeps every point.
             if (pointsForLast.Count > 1)
             {
-                aaa.RemoveAt(aaa.Count - 1);
-                aaa.RemoveAt(aaa.Count - 1);
+                paretoSlaterYOX.RemoveAt(paretoSlaterYOX.Count - 1);
+                paretoSlaterYOX.RemoveAt(paretoSlaterYOX.Count - 1);
                 List<CPolyVertex> sortedPointsForLast = SortPointsIncreaseX(pointsForLast);
                 for (int i = 0; i < sortedPointsForLast.Count; i++)
                 {
-                    aaa.Add(sortedPointsForLast[i]);
+                    paretoSlaterYOX.Add(sortedPointsForLast[i]);
                 }
             }
-            return aaa;
+            return paretoSlaterYOX;
         }
 
         /// <summary>
@@ -550,7 +550,7 @@ namespace PackagesLib
                 pointsForLast[i].Coordinates[2] = aux[i].Coordinates[2];
             }
 
-            List<CPolyVertex> bbb = new List<CPolyVertex>();
+            List<CPolyVertex> paretoSlaterZOX = new List<CPolyVertex>();
 
             if (strongEff2PointsZOX.Count > 1)
             {
@@ -562,32 +562,32 @@ namespace PackagesLib
                 List<CPolyVertex> sortedStrongEffZ1 = SortPointsDecreaseZ(strongEff2PointsZOX);
                 for (int i = 0; i < sortedStrongEffZ1.Count; i++)
                 {
-                    bbb.Add(sortedStrongEffZ1[i]);
+                    paretoSlaterZOX.Add(sortedStrongEffZ1[i]);
                 }
 
                 for (int i = 0; i < p.Count; i++)
                 {
-                    bbb.Add(p[i]);
+                    paretoSlaterZOX.Add(p[i]);
                 }
             }
             else
             {
                 for (int i = 0; i < p.Count; i++)
                 {
-                    bbb.Add(p[i]);
+                    paretoSlaterZOX.Add(p[i]);
                 }
             }
             if (pointsForLast.Count > 1)
             {
-                bbb.RemoveAt(bbb.Count - 1);
-                bbb.RemoveAt(bbb.Count - 1);
+                paretoSlaterZOX.RemoveAt(paretoSlaterZOX.Count - 1);
+                paretoSlaterZOX.RemoveAt(paretoSlaterZOX.Count - 1);
                 List<CPolyVertex> sortedPointsForLast = SortPointsIncreaseX(pointsForLast);
                 for (int i = 0; i < sortedPointsForLast.Count; i++)
                 {
-                    bbb.Add(sortedPointsForLast[i]);
+                    paretoSlaterZOX.Add(sortedPointsForLast[i]);
                 }
             }
-            return bbb;
+            return paretoSlaterZOX;
         }
 
         /// <summary>
