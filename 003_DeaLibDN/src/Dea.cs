@@ -23,14 +23,14 @@ partial class Dea : System.IDisposable {
 		// column of those rows is changed.
 		int /*nint*/ errCount = (_countVar + _countDmu + 2) * _countVar;
 
-		Module1.srand((uint)Module1._time64(null));
+		NativeCore.srand((uint)NativeCore._time64(null));
 		for(j = 1; j < 100; j++) {
-			ii = (double)Module1.rand() / 32767 * t;
+			ii = (double)NativeCore.rand() / 32767 * t;
 			for(i = NCol - 1; i < errCount; i += NCol) {
 				// constr is never restored, so shifts from earlier tries add up.
 				constr[i] += ii;
 			}
-			iErr = Module1.simplex(smplx, coef, (int)_mov, constr);
+			iErr = NativeCore.simplex(smplx, coef, (int)_mov, constr);
 			if(iErr == 0) {
 				return true;
 			} else if(iErr == 5) {
@@ -60,17 +60,17 @@ partial class Dea : System.IDisposable {
 		if((pFArrInt = _dmu) != null)
 		{
 			if((n = pFArrInt->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArrInt);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArrInt);
 		}
 		if((pFArrInt = _ideals) != null)
 		{
 			if((n = pFArrInt->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArrInt);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArrInt);
 		}
-		Module1.delete(_targ);
-		Module1.delete(_errSmplx);
+		NativeCore.delete(_targ);
+		NativeCore.delete(_errSmplx);
 	}
 
 	public void setFuncType(TargetFuncType ftype)

@@ -12,10 +12,10 @@ partial class DeaCCR : Dea {
 		{
 			double* n;
 			if((n = pFArr->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArr);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArr);
 		}
-		pFArr = (C2DArray*)Module1.@new((uint)sizeof(C2DArray));
+		pFArr = (C2DArray*)NativeCore.@new((uint)sizeof(C2DArray));
 		bool leave1 = true;
 	try {
 		if(pFArr != null) {
@@ -29,12 +29,12 @@ partial class DeaCCR : Dea {
 			// Byte count for doubles. Element counts above 536870911 would overflow, so the size
 			// is set to uint max instead. For example, 1000 x 10 needs 80000 bytes.
 			if(size <= 536870911u) calculate = (size << 3); else calculate = 4294967295u;
-			pFArr->member = (double*)Module1.@new(calculate);
+			pFArr->member = (double*)NativeCore.@new(calculate);
 			_ideals = pFArr;
 			}else
 				_ideals = null;
 		leave1 = false;
-		}finally { if(leave1) { Module1.delete(pFArr); } }
+		}finally { if(leave1) { NativeCore.delete(pFArr); } }
 		leave = false;
 		}finally { if(leave) { base.Dispose(true); } }
 	}

@@ -33,7 +33,7 @@ public partial class DeaCtrl : IDisposable {
 		_flags = null;
 		
 		C2DArray* tmp;
-		tmp = (C2DArray*)Module1.@new((uint)sizeof(C2DArray));
+		tmp = (C2DArray*)NativeCore.@new((uint)sizeof(C2DArray));
 		bool leave = true;
 		try
 		{
@@ -45,8 +45,8 @@ public partial class DeaCtrl : IDisposable {
 			}
 			_data = tmp;
 			leave = false;
-		}finally { if(leave) { Module1.delete(tmp); } }
-		tmp = (C2DArray*)Module1.@new((uint)sizeof(C2DArray));
+		}finally { if(leave) { NativeCore.delete(tmp); } }
+		tmp = (C2DArray*)NativeCore.@new((uint)sizeof(C2DArray));
 		leave = true;
 		try
 		{
@@ -58,7 +58,7 @@ public partial class DeaCtrl : IDisposable {
 			}
 			_data2 = tmp;
 			leave = false;
-		}finally { if(leave) { Module1.delete(tmp); } }
+		}finally { if(leave) { NativeCore.delete(tmp); } }
 		_forCalc = null;
 	}
 
@@ -68,15 +68,15 @@ public partial class DeaCtrl : IDisposable {
 		{
 			double* n;
 			if((n = pFArr->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArr);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArr);
 		}
 		if((pFArr = _data2) != null)
 		{
 			double* n;
 			if((n = pFArr->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArr);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArr);
 		}
 	}
 
@@ -91,25 +91,25 @@ public partial class DeaCtrl : IDisposable {
 		if((pFArr = _Lamb) != null)
 		{
 			if((n = pFArr->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArr);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArr);
 			_Lamb = null;
 		}
 		if(_Eff != null)
 		{
-			Module1.delete(_Eff);
+			NativeCore.delete(_Eff);
 			_Eff = null;
 		}
 		if(_flags != null)
 		{
-			Module1.delete(_flags);
+			NativeCore.delete(_flags);
 			_flags = null;
 		}
 		if((pFArr = _Ideal) != null)
 		{
 			if((n = pFArr->member) != null)
-				Module1.delete(n);
-			Module1.delete(pFArr);
+				NativeCore.delete(n);
+			NativeCore.delete(pFArr);
 			_Ideal = null;
 		}
 	}
@@ -172,11 +172,11 @@ public partial class DeaCtrl : IDisposable {
 		pFArr->ncols = (uint)countVar;
 		double* n;
 		if((n = pFArr->member) != null)
-			Module1.delete(n);
+			NativeCore.delete(n);
 		uint size = (uint)(countDmu * countVar);
 		uint calculate;
 		if(size <= 536870911u) calculate = (size << 3); else calculate = 4294967295u;
-		pFArr->member = (double*)Module1.@new(calculate);
+		pFArr->member = (double*)NativeCore.@new(calculate);
 		_vtypes.Clear();
 	}
 
@@ -195,10 +195,10 @@ public partial class DeaCtrl : IDisposable {
 		pFArr->nrows = (uint)countDmu;
 		pFArr->ncols = (uint)tCols;
 		if((n = pFArr->member) != null)
-			Module1.delete(n);
+			NativeCore.delete(n);
 		size = (uint)(tCols * countDmu);
 		if(size <= 536870911u) calculate = (size << 3); else calculate = 4294967295u;
-		pFArr->member = (double*)Module1.@new(calculate);
+		pFArr->member = (double*)NativeCore.@new(calculate);
 	}
 
 
@@ -251,25 +251,25 @@ public partial class DeaCtrl : IDisposable {
 		switch(tt)
 		{
 			case TaskTypeE.tteInputBCC:
-				Module1.loadInputBCC(_vtypes, _data, deaE);
+				NativeCore.loadInputBCC(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteOutputBCC:
-				Module1.loadOutputBCC(_vtypes, _data, deaE);
+				NativeCore.loadOutputBCC(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteAdditional:
 				break;
 			case TaskTypeE.tteInputCCR:
-				Module1.loadInputCCR(_vtypes, _data, deaE);
+				NativeCore.loadInputCCR(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteOutputCCR:
-				Module1.loadOutputCCR(_vtypes, _data, deaE);
+				NativeCore.loadOutputCCR(_vtypes, _data, deaE);
 				break;
 			case TaskTypeE.tteInputCCRMix:
 				// The mix types load the _data2 buffer.
-				Module1.loadInputCCR(_vtypes, _data2, deaE);
+				NativeCore.loadInputCCR(_vtypes, _data2, deaE);
 				break;
 			case TaskTypeE.tteOutputCCRMix:
-				Module1.loadOutputCCR(_vtypes, _data2, deaE);
+				NativeCore.loadOutputCCR(_vtypes, _data2, deaE);
 				break;
 		}
 		CheckForCalc();

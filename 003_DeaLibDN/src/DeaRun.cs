@@ -14,11 +14,11 @@ partial class Dea {
 		_countVar = countVar;
 		_vals = vals;
 		_mov = TargetFuncType.tftMinimise;
-		_vars = (CVar**)Module1.@new(bytes(countVar, (uint)sizeof(CVar*)));
+		_vars = (CVar**)NativeCore.@new(bytes(countVar, (uint)sizeof(CVar*)));
 		_dmu = newArr(countDmu, countDmu);
 		_ideals = newArr(countDmu, countVar - 1);
-		_targ = (double*)Module1.@new(bytes(countDmu, sizeof(double)));
-		_errSmplx = (int*)Module1.@new(bytes(countDmu, sizeof(int)));
+		_targ = (double*)NativeCore.@new(bytes(countDmu, sizeof(double)));
+		_errSmplx = (int*)NativeCore.@new(bytes(countDmu, sizeof(int)));
 	}
 
 	/// <summary>Byte count; element counts that would overflow give uint max.</summary>
@@ -30,10 +30,10 @@ partial class Dea {
 
 	unsafe static C2DArray* newArr(int rows, int cols)
 	{
-		C2DArray* pFArr = (C2DArray*)Module1.@new((uint)sizeof(C2DArray));
+		C2DArray* pFArr = (C2DArray*)NativeCore.@new((uint)sizeof(C2DArray));
 		pFArr->nrows = (uint)rows;
 		pFArr->ncols = (uint)cols;
-		pFArr->member = (double*)Module1.@new(bytes(rows * cols, sizeof(double)));
+		pFArr->member = (double*)NativeCore.@new(bytes(rows * cols, sizeof(double)));
 		return pFArr;
 	}
 
@@ -54,12 +54,12 @@ partial class Dea {
 		bool super = this is DeaSuper || this is DeaCCRSuper;
 		if(_vars[0] == null)
 			return 0;
-		_smplx = (CSimplex*)Module1.@new((uint)sizeof(CSimplex));
+		_smplx = (CSimplex*)NativeCore.@new((uint)sizeof(CSimplex));
 		_smplx->nrows = _countVar;
 		_smplx->ncols = NCol;
-		_smplx->x = (double*)Module1.@new(bytes(NCol, sizeof(double)));
-		_coef = (double*)Module1.@new(bytes(NCol, sizeof(double)));
-		_constr = (double*)Module1.@new(bytes(_countVar * NCol, sizeof(double)));
+		_smplx->x = (double*)NativeCore.@new(bytes(NCol, sizeof(double)));
+		_coef = (double*)NativeCore.@new(bytes(NCol, sizeof(double)));
+		_constr = (double*)NativeCore.@new(bytes(_countVar * NCol, sizeof(double)));
 		_coef[th] = 1;
 		for(o = 0; o < _countDmu; o++)
 		{
@@ -91,7 +91,7 @@ partial class Dea {
 				else
 					row[NCol - 1] = xo;
 			}
-			iErr = Module1.simplex(_smplx, _coef, (int)_mov, _constr);
+			iErr = NativeCore.simplex(_smplx, _coef, (int)_mov, _constr);
 			if(iErr == 5)
 			{
 				if(!Regular(_smplx, _coef, _constr, NCol))
@@ -127,19 +127,19 @@ partial class Dea {
 		if(_vars != null)
 		{
 			for(i = 0; i < _countVar; i++)
-				Module1.delete(_vars[i]);
-			Module1.delete(_vars);
+				NativeCore.delete(_vars[i]);
+			NativeCore.delete(_vars);
 			_vars = null;
 		}
 		if(_smplx != null)
 		{
-			Module1.delete(_smplx->x);
-			Module1.delete(_smplx);
+			NativeCore.delete(_smplx->x);
+			NativeCore.delete(_smplx);
 			_smplx = null;
 		}
-		Module1.delete(_coef);
+		NativeCore.delete(_coef);
 		_coef = null;
-		Module1.delete(_constr);
+		NativeCore.delete(_constr);
 		_constr = null;
 	}
 }

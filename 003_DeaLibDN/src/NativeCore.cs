@@ -7,7 +7,7 @@ namespace DeaLibDN
 	/// <summary>
 	/// Memory, random numbers, time, the model loaders and the simplex solver, all managed.
 	/// </summary>
-	unsafe internal static class Module1
+	unsafe internal static class NativeCore
 	{
 		static uint _seed = 1;
 
