@@ -103,7 +103,7 @@ partial class Dea : System.IDisposable {
 
 	virtual protected void Dispose(bool a) {
 		if(a) {
-			ls();
+			freeTask();
 		}
 	}
 	public void Dispose() {

@@ -121,7 +121,7 @@ partial class Dea {
 	/// <summary>
 	/// Frees the variables and the simplex task; the result buffers stay (see clearMem).
 	/// </summary>
-	unsafe public void ls()
+	unsafe public void freeTask()
 	{
 		int i;
 		if(_vars != null)
