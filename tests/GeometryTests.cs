@@ -142,6 +142,90 @@ public class GeometryTests
         Assert.False(CPolygon.PointBelongsToTriangle3D(new double[] { 6, 1.8, 6 }, t));
     }
 
+    static Point2D P(double x, double y)
+    {
+        return new Point2D { Coordinates = new[] { x, y } };
+    }
+
+    static Rib2D R(double x1, double y1, double x2, double y2)
+    {
+        return new Rib2D { StartPoint = P(x1, y1), EndPoint = P(x2, y2) };
+    }
+
+    static Polygon2D Polygon(params double[] xy)
+    {
+        Polygon2D p = new Polygon2D { Points = new List<Point2D>(), Ribs = new List<Rib2D>() };
+        int n = xy.Length / 2;
+        for (int i = 0; i < n; i++)
+        {
+            p.Points.Add(P(xy[2 * i], xy[2 * i + 1]));
+            p.Ribs.Add(R(xy[2 * i], xy[2 * i + 1], xy[(2 * i + 2) % xy.Length], xy[(2 * i + 3) % xy.Length]));
+        }
+        return p;
+    }
+
+    static bool Cross(Rib2D a, Rib2D b)
+    {
+        Point2D at;
+        return CPolygon.TwoSegmentsIntersect2D(a, b, out at);
+    }
+
+    [Fact]
+    public void TwoSegmentsIntersect2D_NeedsTheCrossingOnBothRibs()
+    {
+        Rib2D diagonal = R(0, 0, 10, 10);
+        Point2D at;
+        Assert.True(CPolygon.TwoSegmentsIntersect2D(R(5, 0, 5, 10), diagonal, out at));
+        Assert.Equal(new double[] { 5, 5 }, at.Coordinates);
+        Assert.True(CPolygon.TwoSegmentsIntersect2D(diagonal, R(0, 5, 10, 5), out at));
+        Assert.Equal(new double[] { 5, 5 }, at.Coordinates);
+        // The line through each short axis-parallel rib meets the diagonal at (5,5), off the rib.
+        Assert.False(Cross(R(5, 0, 5, 1), diagonal));
+        Assert.False(Cross(diagonal, R(5, 0, 5, 1)));
+        Assert.False(Cross(R(0, 5, 1, 5), diagonal));
+        Assert.False(Cross(diagonal, R(0, 5, 1, 5)));
+        // Ribs on one line share no single crossing point.
+        Assert.False(Cross(R(0, 1, 1, 1), R(3, 1, 4, 1)));
+        Assert.False(Cross(R(2, 0, 2, 1), R(2, 3, 2, 4)));
+    }
+
+    [Fact]
+    public void PointBelongsToPolygon2D_AtAVertexOrRibHeight()
+    {
+        // At y = 2 the triangle spans from (2.67,2) on rib (4,6)-(2,0) to its vertex (8,2).
+        Polygon2D triangle = Polygon(2, 0, 8, 2, 4, 6);
+        Assert.True(CPolygon.PointBelongsToPolygon2D(new double[] { 5, 2 }, triangle));
+        Assert.False(CPolygon.PointBelongsToPolygon2D(new double[] { 1, 2 }, triangle));
+        Assert.True(CPolygon.PointBelongsToPolygon2D(new double[] { 4, 6 }, triangle));
+        Assert.False(CPolygon.PointBelongsToPolygon2D(new double[] { 0, 7 }, triangle));
+        // The bottom rib (3,0)-(5,0) is the span at y = 0.
+        Polygon2D trapezoid = Polygon(3, 0, 5, 0, 8, 4, 0, 4);
+        Assert.True(CPolygon.PointBelongsToPolygon2D(new double[] { 4, 0 }, trapezoid));
+        Assert.False(CPolygon.PointBelongsToPolygon2D(new double[] { 1, 0 }, trapezoid));
+    }
+
+    [Fact]
+    public void BelongsToLine_OnAxisParallelAndRoundedLines()
+    {
+        // The line from (8,2,2) to (6,2,6) keeps y = 2.
+        Assert.True(new CPolyVertex(7, 2, 4).BelongsToLine(new CPolyVertex(8, 2, 2), new CPolyVertex(6, 2, 6)));
+        Assert.False(new CPolyVertex(7, 3, 4).BelongsToLine(new CPolyVertex(8, 2, 2), new CPolyVertex(6, 2, 6)));
+        // A third of the way from the origin to (0.3,0.6,0.9); the ratios differ in the last bit.
+        Assert.True(new CPolyVertex(0.1, 0.2, 0.3).BelongsToLine(new CPolyVertex(0, 0, 0), new CPolyVertex(0.3, 0.6, 0.9)));
+    }
+
+    [Fact]
+    public void PointLeftOrRightByPlane_PlaneAboveThePointIsLeftOnEveryAxis()
+    {
+        CPolygon p = new CPolygon();
+        CPolyVertex point = new CPolyVertex(1, 1, 1);
+
+        Assert.True(p.PointLeftOrRightByPlane(point, new double[] { 1, 0, 0, -5 }));
+        Assert.True(p.PointLeftOrRightByPlane(point, new double[] { 0, 1, 0, -5 }));
+        Assert.True(p.PointLeftOrRightByPlane(point, new double[] { 0, 0, 1, -5 }));
+        Assert.False(p.PointLeftOrRightByPlane(point, new double[] { 0, 0, 1, 5 }));
+    }
+
     [Fact]
     public void CreateSource_R_KeepsKeysAsUnitIndexes()
     {

@@ -215,13 +215,17 @@ namespace PackagesLib
             double n = endPoint.Coordinates[1] - startPoint.Coordinates[1];
             double q = endPoint.Coordinates[2] - startPoint.Coordinates[2];
 
-            // Exact equality of the ratios: a zero difference on any axis gives NaN or infinity,
-            // so points on axis-parallel lines are not reported, and rounding can reject truly
-            // collinear points.
-            if ((((_coords[0] - startPoint.Coordinates[0]) / m == (_coords[1] - startPoint.Coordinates[1]) / n)
-                && ((_coords[0] - startPoint.Coordinates[0]) / m == (_coords[2] - startPoint.Coordinates[2]) / q)
-                && ((_coords[1] - startPoint.Coordinates[1]) / n == (_coords[2] - startPoint.Coordinates[2]) / q))
-                )
+            double dx = _coords[0] - startPoint.Coordinates[0];
+            double dy = _coords[1] - startPoint.Coordinates[1];
+            double dz = _coords[2] - startPoint.Coordinates[2];
+
+            // The point is on the line when (point - start) x (end - start) vanishes. Products
+            // need no division, so lines parallel to an axis work too, and the cross product may
+            // stay below 1e-9 of the two lengths' product, so rounding does not reject the point.
+            double cx = dy * q - dz * n;
+            double cy = dz * m - dx * q;
+            double cz = dx * n - dy * m;
+            if ((cx * cx + cy * cy + cz * cz) <= 1e-18 * (dx * dx + dy * dy + dz * dz) * (m * m + n * n + q * q))
             {
                 return true;
             }

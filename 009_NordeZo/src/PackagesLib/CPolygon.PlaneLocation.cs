@@ -661,14 +661,13 @@ namespace PackagesLib {
             // A zero normal vector skips every case and the result stays false.
             if(normVectorX != 0d || normVectorY != 0d || normVectorZ != 0d) {
                 if(normVectorX == 0d && normVectorY == 0d && normVectorZ != 0d) {
-                    // In this branch only z is nonzero, so the point is left when it lies on or
-                    // above the plane along Z; the sign test is the opposite of the mixed X-and-Z
-                    // branch below.
+                    // In this branch only z is nonzero, so the point is left when the plane lies
+                    // above it along Z, as in the mixed X-and-Z branch below.
                     double ziPlane = -(normVectorX * pointX + normVectorY * pointY + normVectorW) / normVectorZ;
                     if(ziPlane > pointZ) {
-                        pointIsLeft = false;
-                    } else {
                         pointIsLeft = true;
+                    } else {
+                        pointIsLeft = false;
                     }
                 } else if(normVectorX == 0d && normVectorY != 0d && normVectorZ == 0d) {
                     double yiPlane = -(normVectorX * pointX + normVectorZ * pointZ + normVectorW) / normVectorY;

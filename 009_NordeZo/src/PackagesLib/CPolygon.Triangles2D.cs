@@ -479,8 +479,9 @@ namespace PackagesLib
         /// Reports a crossing only strictly inside both segments. The comparisons use exact double
         /// equality and strict inequalities. Degenerate ribs, identical ribs and ribs that share an
         /// endpoint return false before any line is fitted. After those checks, the case tests
-        /// split on vertical and horizontal ribs, so y = ax + b is built only for ribs with
-        /// non-zero width and height.
+        /// split on one vertical or horizontal rib beside a sloped one; the last case fits
+        /// y = ax + b to both ribs, and parallel ribs there (two horizontal or two vertical ones
+        /// among them) have no single crossing and return false.
         /// </summary>
         public static bool TwoSegmentsIntersect2D(Rib2D rib1, Rib2D rib2, out Point2D intersectionPoint)
         {
@@ -527,7 +528,7 @@ namespace PackagesLib
                         ((rib1.StartPoint.Coordinates[0] > rib2.EndPoint.Coordinates[0]) && (rib1.StartPoint.Coordinates[0] < rib2.StartPoint.Coordinates[0])))
                     {
                         double y = a2 * (rib1.StartPoint.Coordinates[0]) + b2;
-                        if (((y > rib2.StartPoint.Coordinates[1]) && (y < rib2.EndPoint.Coordinates[1])) || ((y > rib2.EndPoint.Coordinates[1]) && (y < rib2.StartPoint.Coordinates[1])))
+                        if (((y > rib1.StartPoint.Coordinates[1]) && (y < rib1.EndPoint.Coordinates[1])) || ((y > rib1.EndPoint.Coordinates[1]) && (y < rib1.StartPoint.Coordinates[1])))
                         {
                             intersectionPoint.Coordinates[0] = rib1.StartPoint.Coordinates[0];
                             intersectionPoint.Coordinates[1] = y;
@@ -545,7 +546,7 @@ namespace PackagesLib
                         ((rib2.StartPoint.Coordinates[0] > rib1.EndPoint.Coordinates[0]) && (rib2.StartPoint.Coordinates[0] < rib1.StartPoint.Coordinates[0])))
                     {
                         double y = a1 * rib2.StartPoint.Coordinates[0] + b1;
-                        if (((y > rib1.StartPoint.Coordinates[1]) && (y < rib1.EndPoint.Coordinates[1])) || ((y > rib1.EndPoint.Coordinates[1]) && (y < rib1.StartPoint.Coordinates[1])))
+                        if (((y > rib2.StartPoint.Coordinates[1]) && (y < rib2.EndPoint.Coordinates[1])) || ((y > rib2.EndPoint.Coordinates[1]) && (y < rib2.StartPoint.Coordinates[1])))
                         {
                             intersectionPoint.Coordinates[0] = rib2.StartPoint.Coordinates[0];
                             intersectionPoint.Coordinates[1] = y;
@@ -563,7 +564,7 @@ namespace PackagesLib
                         ((rib1.StartPoint.Coordinates[1] > rib2.EndPoint.Coordinates[1]) && (rib1.StartPoint.Coordinates[1] < rib2.StartPoint.Coordinates[1])))
                     {
                         double x = (rib1.StartPoint.Coordinates[1] - b2) / a2;
-                        if (((x > rib2.StartPoint.Coordinates[0]) && (x < rib2.EndPoint.Coordinates[0])) ||((x > rib2.EndPoint.Coordinates[0]) && (x < rib2.StartPoint.Coordinates[0])))
+                        if (((x > rib1.StartPoint.Coordinates[0]) && (x < rib1.EndPoint.Coordinates[0])) ||((x > rib1.EndPoint.Coordinates[0]) && (x < rib1.StartPoint.Coordinates[0])))
                         {
                             intersectionPoint.Coordinates[0] = x;
                             intersectionPoint.Coordinates[1] = rib1.StartPoint.Coordinates[1];
@@ -581,7 +582,7 @@ namespace PackagesLib
                         ((rib2.StartPoint.Coordinates[1] > rib1.EndPoint.Coordinates[1]) && (rib2.StartPoint.Coordinates[1] < rib1.StartPoint.Coordinates[1])))
                     {
                         double x = (rib2.StartPoint.Coordinates[1] - b1) / a1;
-                        if (((x > rib1.StartPoint.Coordinates[0]) && (x < rib1.EndPoint.Coordinates[0])) || ((x > rib1.EndPoint.Coordinates[0]) && (x < rib1.StartPoint.Coordinates[0])))
+                        if (((x > rib2.StartPoint.Coordinates[0]) && (x < rib2.EndPoint.Coordinates[0])) || ((x > rib2.EndPoint.Coordinates[0]) && (x < rib2.StartPoint.Coordinates[0])))
                         {
                             intersectionPoint.Coordinates[0] = x;
                             intersectionPoint.Coordinates[1] = rib2.StartPoint.Coordinates[1];
@@ -624,14 +625,17 @@ namespace PackagesLib
                     a2 = (rib2.StartPoint.Coordinates[1] - rib2.EndPoint.Coordinates[1]) / (rib2.StartPoint.Coordinates[0] - rib2.EndPoint.Coordinates[0]);
                     b2 = rib2.StartPoint.Coordinates[1] - a2 * rib2.StartPoint.Coordinates[0];
 
-                    // Parallel lines with different offsets never meet.
-                    if ((a1 == a2) && (b1 != b2))
+                    // Parallel lines with different offsets never meet. Two vertical ribs have
+                    // infinite slopes, so their offsets are not numbers; they are parallel too.
+                    if (((a1 == a2) && (b1 != b2)) || (Double.IsInfinity(a1) && Double.IsInfinity(a2)))
                     {
                         bIntersects2DFlag = false;
                     }
                     else if ((a1 == a2) && (b1 == b2))
                     {
-                        bIntersects2DFlag = true;
+                        // Ribs on one line overlap along a stretch or lie apart; neither gives a
+                        // single crossing point.
+                        bIntersects2DFlag = false;
                     }
                     else
                     {
@@ -683,10 +687,10 @@ namespace PackagesLib
         }
 
         /// <summary>
-        /// Casts a horizontal segment through the point across the polygon's full x range. The
-        /// crossings with the polygon's ribs give the interior span at that height, and the point
-        /// belongs if its x lies within that span, ends included. This relies on convexity: a
-        /// convex polygon is crossed at most twice.
+        /// Casts a horizontal segment through the point past both ends of the polygon's x range.
+        /// The crossings with the polygon's ribs, and the rib ends that lie at that height, give
+        /// the interior span, and the point belongs if its x lies within that span, ends included.
+        /// This relies on convexity: a convex polygon is crossed at two x values at most.
         /// </summary>
         public static bool PointBelongsToPolygon2D(double[] point, Polygon2D convexPolygon)
         {
@@ -715,12 +719,11 @@ namespace PackagesLib
             horizontalRib2D.StartPoint.Coordinates = new double[2];
             horizontalRib2D.EndPoint = new Point2D();
             horizontalRib2D.EndPoint.Coordinates = new double[2];
-            // The segment's ends sit at the polygon's own xmin and xmax. Because crossings must be
-            // strictly inside, a rib that ends exactly there can still register a crossing at its
-            // interior.
-            horizontalRib2D.StartPoint.Coordinates[0] = xmin;
+            // The segment reaches one polygon width past xmin and xmax. Crossings must be strictly
+            // inside it, so one at the polygon's own xmin or xmax, on a vertical rib there, counts.
+            horizontalRib2D.StartPoint.Coordinates[0] = xmin - (xmax - xmin);
             horizontalRib2D.StartPoint.Coordinates[1] = point[1]; // point
-            horizontalRib2D.EndPoint.Coordinates[0] = xmax;
+            horizontalRib2D.EndPoint.Coordinates[0] = xmax + (xmax - xmin);
             horizontalRib2D.EndPoint.Coordinates[1] = point[1];  // point
 
             // keep 2 intersection points with polygons ribs
@@ -736,29 +739,40 @@ namespace PackagesLib
             for(int i = 0; i < convexPolygon.Ribs.Count; i++)
             {
                 bool b2DSegmentsCross = TwoSegmentsIntersect2D(horizontalRib2D, convexPolygon.Ribs[i],out currCrossPoint);
-                // The first crossing found fills intersectionPointOne. Every later crossing
-                // overwrites intersectionPointTwo, so the last one wins.
+                // The crossing test above is strict, so a rib that ends at this height is taken
+                // here with that end as its crossing.
+                Rib2D rib = convexPolygon.Ribs[i];
+                if (!b2DSegmentsCross && (rib.StartPoint.Coordinates[1] == point[1] || rib.EndPoint.Coordinates[1] == point[1]))
+                {
+                    currCrossPoint = rib.StartPoint.Coordinates[1] == point[1] ? rib.StartPoint : rib.EndPoint;
+                    b2DSegmentsCross = true;
+                }
+                // The first crossing found fills both ends. A later crossing at another x
+                // overwrites intersectionPointTwo, so a single crossing, such as a top vertex,
+                // gives a span of one point.
                 if (iIntersectionFlag == 0)
                 {
                     if (b2DSegmentsCross)
                     {
                         intersectionPointOne.Coordinates[0] = currCrossPoint.Coordinates[0];
                         intersectionPointOne.Coordinates[1] = currCrossPoint.Coordinates[1];
+                        intersectionPointTwo.Coordinates[0] = currCrossPoint.Coordinates[0];
+                        intersectionPointTwo.Coordinates[1] = currCrossPoint.Coordinates[1];
                         iIntersectionFlag++;
                     }
                 }
                 else
                 {
-                    if (b2DSegmentsCross)
+                    if (b2DSegmentsCross && currCrossPoint.Coordinates[0] != intersectionPointOne.Coordinates[0])
                     {
                         intersectionPointTwo.Coordinates[0] = currCrossPoint.Coordinates[0];
                         intersectionPointTwo.Coordinates[1] = currCrossPoint.Coordinates[1];
                     }
                 }
             }
-            // The span's ends can come in either order, so both orientations are tested below. Any
-            // end that was never filled stays at 0.
-            if ((point[0] < intersectionPointOne.Coordinates[0]) && (point[0] < intersectionPointTwo.Coordinates[0]))
+            // The span's ends can come in either order, so both orientations are tested below. With
+            // no crossing at all the line misses the polygon.
+            if ((iIntersectionFlag == 0) || ((point[0] < intersectionPointOne.Coordinates[0]) && (point[0] < intersectionPointTwo.Coordinates[0])))
             {
                 pointBelongFlag = false;
             }
