@@ -3,8 +3,6 @@ using RegressionModels;
 using RegressionStatistics;
 using Xunit;
 
-// The stats classes keep their state in static fields, so these tests must not run in parallel.
-[Collection("RegressionStatistics")]
 public class RegressionTests
 {
     static readonly double[,] K_L =
@@ -28,10 +26,10 @@ public class RegressionTests
         return y;
     }
 
-    static CFunction Candidate(RegressionFunction view, RegressionModels.RegressionType linearity)
+    static CFunction Candidate(RegressionFunction view, RegressionModels.RegressionType linearity, int coefficients = 3)
     {
         CFunction f = new CFunction { FunctionView = view, Linearity = linearity };
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < coefficients; i++)
         {
             f.Coefficients.Add(new CFunctionCoefficientInfo());
         }
@@ -54,12 +52,16 @@ public class RegressionTests
     {
         // x = 1..5, y = 1 2 4 4 5: b = 10/10 = 1, a = 3.2 - 3 = 0.2, RSS = 0.8, TSS = 10.8.
         IRegressionStats stats = WithLineData(new CLinearRegressionStats());
+        new CLinearRegressionStats();    // a second instance leaves this one's data alone
 
+        Assert.Equal(10, stats.GetPredictedSquareSum(), 9);
         Assert.Equal(10.0 / 10.8, stats.GetRSquare(), 9);
         Assert.Equal(0.8, stats.GetResidualSquareSum(), 9);
         double s2 = 0.8 / 3;
         Assert.Equal(Math.Sqrt(s2 / 10), stats.GetStandardErrorForCoefficient(1), 6);          // s^2 / Sxx
         Assert.Equal(Math.Sqrt(s2 * (1.0 / 5 + 9.0 / 10)), stats.GetStandardErrorForCoefficient(0), 6);
+        // Both coefficients raised by their standard errors, at x = 2.
+        Assert.Equal(0.2 + Math.Sqrt(s2 * 1.1) + (1 + Math.Sqrt(s2 / 10)) * 2, stats.GetPredictedYByXValues_MaxParams(new double[] { 2 }), 6);
         Assert.Equal(37.5, stats.GetFStatisticsForWholeRegression(), 6);                       // (10/1) / (0.8/3)
         // t(b) = 6.12 and t(a) = 0.37 against t(0.05; 3) = 3.18.
         Assert.True(stats.CheckCoefficientSignificance(1));
@@ -76,14 +78,18 @@ public class RegressionTests
     [Fact]
     public void NonlinearStats_ModelSignificanceUsesRegressionAndResidualDf()
     {
-        // Same data and fit as above; the nonlinear sums are uncentred: sum(yhat^2) = 61.2,
-        // sum(y^2) = 62. With m = 2 coefficients F = (61.2/2) / (0.8/3) = 114.75, between
-        // F(0.05; 2, 3) = 9.55 and F(0.05; 3, 1) = 215.7.
+        // Same data and fit as above, with the same sums about the mean: ESS = 10, TSS = 10.8.
+        // With m = 2 coefficients F = (10/2) / (0.8/3) = 18.75, between F(0.05; 2, 3) = 9.55
+        // and F(0.05; 3, 1) = 215.7.
         IRegressionStats stats = WithLineData(new CNonlinearRegressionStats());
+        new CNonlinearRegressionStats();    // a second instance leaves this one's data alone
 
-        Assert.Equal(61.2 / 62, stats.GetRSquare(), 9);    // also computes the predictions F reads
-        Assert.Equal(114.75, stats.GetFStatisticsForWholeRegression(), 6);
+        Assert.Equal(18.75, stats.GetFStatisticsForWholeRegression(), 6);    // before any other call
         Assert.True(stats.CheckModelSignificance());
+        Assert.Equal(10.8, stats.GetTotalSquareSum(), 9);
+        Assert.Equal(10.0 / 10.8, stats.GetRSquare(), 9);
+        double s2 = 0.8 / 3;
+        Assert.Equal(0.2 + Math.Sqrt(s2 * 1.1) + (1 + Math.Sqrt(s2 / 10)) * 2, stats.GetPredictedYByXValues_MaxParams(new double[] { 2 }), 5);
     }
 
     [Fact]
@@ -107,6 +113,20 @@ public class RegressionTests
 
         Assert.Same(cobbDouglas, best);
         Assert.Equal(0.6, best.Coefficients[1].CoefficientValue, 3);
+    }
+
+    [Fact]
+    public void BestFunctionSelector_FitsATwoCoefficientLine()
+    {
+        IRegressionStats data = WithLineData(new CLinearRegressionStats());
+        CFunction line = Candidate(RegressionFunctions.RegressionFunctionLinear, RegressionModels.RegressionType.Linear, 2);
+
+        Assert.Same(line, BestFunctionSelector.GetBestFunctionByRSquare(data.YObservedValues, data.XRegressionFunctionArguments,
+            new[] { line }, UserFunctionCategory.Production));
+        Assert.Same(line, BestFunctionSelector.GetBestFunctionByErrorSquareSum(data.YObservedValues, data.XRegressionFunctionArguments,
+            new[] { line }, UserFunctionCategory.Production));
+        Assert.Equal(0.2, line.Coefficients[0].CoefficientValue, 6);
+        Assert.Equal(1.0, line.Coefficients[1].CoefficientValue, 6);
     }
 
     [Fact]

@@ -26,9 +26,11 @@ namespace RegressionStatistics
             {
                 double[] coeffs = new double[functions[i].Coefficients.Count];
 
+                // Fixed starting guesses for the first three coefficients; any further ones
+                // start at 0, and a model with fewer takes only its own.
                 coeffs[0] = 19050;
-                coeffs[1] = 0.024;
-                coeffs[2] = 0.182;
+                if (coeffs.Length > 1) coeffs[1] = 0.024;
+                if (coeffs.Length > 2) coeffs[2] = 0.182;
 
                 double[] result;
                 // The fit is capped at 100000 iterations.
@@ -91,9 +93,11 @@ namespace RegressionStatistics
             {
                 double[] coeffs = new double[functions[i].Coefficients.Count];
 
+                // Fixed starting guesses for the first three coefficients; any further ones
+                // start at 0, and a model with fewer takes only its own.
                 coeffs[0] = 10000;
-                coeffs[1] = 0.001;
-                coeffs[2] = 0.002;
+                if (coeffs.Length > 1) coeffs[1] = 0.001;
+                if (coeffs.Length > 2) coeffs[2] = 0.002;
 
                 double[] result;
 

@@ -7,25 +7,24 @@ namespace RegressionStatistics
 {
 
     /// <summary>
-    /// All state lives in static fields, so every instance shares one set of data; setting a
-    /// property on one instance changes what every other instance computes, and constructing a new
-    /// instance resets the shared state for all of them.
+    /// Each instance holds its own data, coefficients and function, so two instances never mix
+    /// their results.
     /// </summary>
     public class CLinearRegressionStats : IRegressionStats
     {
-        private static RegressionFunction _regrFunction;
-        private static double[] _y_observed;
-        private static double[,] _x_regr_func_args;
-        private static double[] _regression_coeffs;
-        private static double _lvlSignificance;
-        private static double[] _y_vals_predicted;
-        private static double[] _residuals;
-        private static  CFunction _funcWithInfo;
+        private RegressionFunction _regrFunction;
+        private double[] _y_observed;
+        private double[,] _x_regr_func_args;
+        private double[] _regression_coeffs;
+        private double _lvlSignificance;
+        private double[] _y_vals_predicted;
+        private double[] _residuals;
+        private CFunction _funcWithInfo;
 
         public CFunction FunctionWithInfo
         {
-            get { return CLinearRegressionStats._funcWithInfo; }
-            set { CLinearRegressionStats._funcWithInfo = value; }
+            get { return this._funcWithInfo; }
+            set { this._funcWithInfo = value; }
         }
 
         // Regression function view
@@ -33,11 +32,11 @@ namespace RegressionStatistics
         {
             set
             {
-                CLinearRegressionStats._regrFunction = value;
+                this._regrFunction = value;
             }
             get
             {
-                return CLinearRegressionStats._regrFunction;
+                return this._regrFunction;
             }
         }
 
@@ -46,25 +45,25 @@ namespace RegressionStatistics
         {
             set
             {
-                CLinearRegressionStats._y_observed = value;
+                this._y_observed = value;
             }
             get
             {
-                return CLinearRegressionStats._y_observed;
+                return this._y_observed;
             }
         }
 
         // Конструктор
         public CLinearRegressionStats()
         {
-            CLinearRegressionStats._y_observed = new double[0];
-            CLinearRegressionStats._x_regr_func_args = new double[0, 0];
-            CLinearRegressionStats._lvlSignificance = 0.05;
-            CLinearRegressionStats._regression_coeffs = new double[0];
-            CLinearRegressionStats._y_vals_predicted = new double[0];
-            CLinearRegressionStats._residuals = new double[0];
-            CLinearRegressionStats._regrFunction = new RegressionModels.RegressionFunction(RegressionModels.RegressionFunctions.RegressionFunctionLinear);
-            CLinearRegressionStats._funcWithInfo = new RegressionModels.CFunction();
+            this._y_observed = new double[0];
+            this._x_regr_func_args = new double[0, 0];
+            this._lvlSignificance = 0.05;
+            this._regression_coeffs = new double[0];
+            this._y_vals_predicted = new double[0];
+            this._residuals = new double[0];
+            this._regrFunction = new RegressionModels.RegressionFunction(RegressionModels.RegressionFunctions.RegressionFunctionLinear);
+            this._funcWithInfo = new RegressionModels.CFunction();
         }
 
         // X values
@@ -72,11 +71,11 @@ namespace RegressionStatistics
         {
             set
             {
-                CLinearRegressionStats._x_regr_func_args = value;
+                this._x_regr_func_args = value;
             }
             get
             {
-                return CLinearRegressionStats._x_regr_func_args;
+                return this._x_regr_func_args;
             }
         }
 
@@ -85,11 +84,11 @@ namespace RegressionStatistics
         {
             set
             {
-                CLinearRegressionStats._regression_coeffs = value;
+                this._regression_coeffs = value;
             }
             get
             {
-                return CLinearRegressionStats._regression_coeffs;
+                return this._regression_coeffs;
             }
         }
 
@@ -98,11 +97,11 @@ namespace RegressionStatistics
         {
             set
             {
-                CLinearRegressionStats._lvlSignificance = value;
+                this._lvlSignificance = value;
             }
             get
             {
-                return CLinearRegressionStats._lvlSignificance;
+                return this._lvlSignificance;
             }
         }
 
@@ -276,8 +275,8 @@ namespace RegressionStatistics
         {
             get
             {
-                int nObs = CLinearRegressionStats._y_observed.Length;
-                int nArgs = CLinearRegressionStats._x_regr_func_args.GetLength(1);
+                int nObs = this._y_observed.Length;
+                int nArgs = this._x_regr_func_args.GetLength(1);
                 CStatParameter num_DegreesOfFreedom_T_test = new CStatParameter();
                 // This equals the residual degrees of freedom, n - k - 1.
                 num_DegreesOfFreedom_T_test.Value = nObs - nArgs - 1;
@@ -293,7 +292,7 @@ namespace RegressionStatistics
             get
             {
                 CStatParameter lvlSignificance = new CStatParameter();
-                lvlSignificance.Value = CLinearRegressionStats._lvlSignificance;
+                lvlSignificance.Value = this._lvlSignificance;
                 lvlSignificance.DescriptionRus = "Уровень значимости, установленный для вычисления t-статистик Стьюдента и F-статистик Фишера";
                 lvlSignificance.DescriptionEng = "Significance level set up for computing Student's t statistics and Fisher's F statistics";
                 return lvlSignificance;
@@ -648,22 +647,15 @@ namespace RegressionStatistics
         // Get predicted y value by X values using coefficients increased by their standard errors
         public double GetPredictedYByXValues_MaxParams(double[] func_args)
         {
-            // This assumes exactly three coefficients (a free term and two X columns). Fewer
-            // coefficients throw IndexOutOfRangeException, and extra ones are ignored.
-            double a=this.RegressionCoefficients[0];
-            double b = this.RegressionCoefficients[1];
-            double c = this.RegressionCoefficients[2];
-            // Each indexer access re-evaluates StandardCoefficientErrors, which recomputes every
-            // coefficient's error and inverts XᵀX each time.
-            double sa = this.StandardCoefficientErrors[0].Value;
-            double sb = this.StandardCoefficientErrors[1].Value;
-            double sc = this.StandardCoefficientErrors[2].Value;
-            double[] x = new double[3];
+            // Takes one coefficient per X column plus the free term, however many there are.
+            CStatParameter[] errors = this.StandardCoefficientErrors;
+            double[] x = new double[this.RegressionCoefficients.Length];
             // Each coefficient is shifted up by one standard error, giving the prediction when
             // every parameter sits at its +1 SE value.
-            x[0] = a + sa;
-            x[1] = b + sb;
-            x[2] = c + sc;
+            for (int i = 0; i < x.Length; i++)
+            {
+                x[i] = this.RegressionCoefficients[i] + errors[i].Value;
+            }
             double[] reg_params_max = x;
             double Y_val_ret =_regrFunction(func_args, reg_params_max);
             return Y_val_ret;
@@ -757,6 +749,7 @@ namespace RegressionStatistics
         // Get predicted square sum
         public double GetPredictedSquareSum()
         {
+            GetYVals_Predicted();
             int num = _y_observed.Length;
             double dblMean = GetYMean();
             double dblSumResiduals = 0;
@@ -806,10 +799,9 @@ namespace RegressionStatistics
         public double GetRSquare()
         {
             double dblRSquare = 0;
-            // The order matters here. Predictions are refreshed first, then residuals, because
-            // GetPredictedSquareSum and GetTotalSquareSum read the shared prediction field. Every
-            // statistic built on R square, such as F and adjusted R square, relies on this
-            // refresh.
+            // Predictions are refreshed first, then residuals, and GetPredictedSquareSum refreshes
+            // the shared prediction field again before it reads it. Every statistic built on R
+            // square, such as F and adjusted R square, relies on this refresh.
             double[] dblPredictedVals = GetYVals_Predicted();
             double[] dblResiduals = GetRegressionResiduals();
             double dblResidualVariance = GetResidualVariance();

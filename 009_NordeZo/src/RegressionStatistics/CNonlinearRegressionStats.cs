@@ -8,24 +8,23 @@ using DerivativesLib;
 namespace RegressionStatistics
 {
     /// <summary>
-    /// Computes fit statistics for a regression function already fitted elsewhere. All state lives
-    /// in static fields, so every instance shares one model, and constructing a new instance resets
-    /// that shared state for all of them.
+    /// Computes fit statistics for a regression function already fitted elsewhere. Each instance
+    /// holds its own model, so two instances never mix their results.
     /// </summary>
     public class CNonlinearRegressionStats:IRegressionStats
     {
-        static RegressionFunction _regrFunction;
-        static double[] _y_observed;
-        static double[,] _x_regr_func_args;
-        static double[] _regression_coeffs;
-        static double _lvlSignificance;
-        static double[] _y_vals_predicted;
-        static double[] _residuals;
+        RegressionFunction _regrFunction;
+        double[] _y_observed;
+        double[,] _x_regr_func_args;
+        double[] _regression_coeffs;
+        double _lvlSignificance;
+        double[] _y_vals_predicted;
+        double[] _residuals;
 
-        static CFunction _funcWithInfo;
+        CFunction _funcWithInfo;
 
         /// <summary>
-        /// Resets the shared fields to empty arrays and a 0.05 significance level. The default
+        /// Sets the fields to empty arrays and a 0.05 significance level. The default
         /// regression function is the simple polynomial one, and FunctionWithInfo is a fresh
         /// CFunction.
         /// </summary>
@@ -568,20 +567,16 @@ namespace RegressionStatistics
             return y_value;
         }
         /// <summary>
-        /// Evaluates the function with each of the first three coefficients raised by one standard
-        /// error. It needs at least three coefficients, and it recomputes the whole standard-error
-        /// array through the property three times.
+        /// Evaluates the function with each coefficient raised by one standard error.
         /// </summary>
         public double GetPredictedYByXValues_MaxParams(double[] func_args)
         {
-            double c0 = RegressionCoefficients[0];
-            double c1 = RegressionCoefficients[1];
-            double c2 = RegressionCoefficients[2];
-            double s0 = StandardCoefficientErrors[0].Value;
-            double s1 = StandardCoefficientErrors[1].Value;
-            double s2 = StandardCoefficientErrors[2].Value;
-
-            double[] coeffs_max = { c0 + s0, c1 + s1, c2 + s2 };
+            CStatParameter[] std_errors = StandardCoefficientErrors;
+            double[] coeffs_max = new double[RegressionCoefficients.Length];
+            for (int i = 0; i < coeffs_max.Length; i++)
+            {
+                coeffs_max[i] = RegressionCoefficients[i] + std_errors[i].Value;
+            }
             double y_value = _regrFunction.Invoke(func_args, coeffs_max);
             return y_value;
         }
@@ -668,14 +663,13 @@ namespace RegressionStatistics
         /// <returns>total square sum</returns>
         public double GetTotalSquareSum()
         {
-            // Sums the raw squared Y values with no mean subtracted; the mean computed here is not
-            // used in the sum. For Y = 1, 2, 3 the result is 14.
+            // Sums the squared deviations of Y from its mean. For Y = 1, 2, 3 the result is 2.
             int n = _y_observed.Length;
             double mean = GetYMean();
             double total_square_sum = 0;
             for (int i = 0; i < n; i++)
             {
-                total_square_sum += Math.Pow(_y_observed[i], 2);
+                total_square_sum += Math.Pow(_y_observed[i] - mean, 2);
             }
             return total_square_sum;
         }
@@ -686,14 +680,15 @@ namespace RegressionStatistics
         /// <returns>regression square sum</returns>
         public double GetPredictedSquareSum()
         {
-            // Sums the squared predictions without centering. It reads _y_vals_predicted as
-            // stored, so that array must already be at least n long.
+            // Sums the squared deviations of the predictions from the mean of Y. The predictions
+            // are refreshed first, so the sum reflects the current coefficients and X.
+            _y_vals_predicted = GetYVals_Predicted();
             int n = _y_observed.Length;
             double mean = GetYMean();
             double regr_square_sum = 0;
             for (int i = 0; i < n; i++)
             {
-                regr_square_sum += Math.Pow(_y_vals_predicted[i], 2);
+                regr_square_sum += Math.Pow(_y_vals_predicted[i] - mean, 2);
             }
             return regr_square_sum;
         }
@@ -723,8 +718,7 @@ namespace RegressionStatistics
         public double GetTotalVariance_Y()
         {
             double[] y_values = _y_observed;
-            // Divides the uncentered square sum by n. For Y = 1, 2, 3 this gives 14 / 3, about
-            // 4.67.
+            // Divides the total square sum by n. For Y = 1, 2, 3 this gives 2 / 3, about 0.67.
             int df_total = GetDegreesOfFreedom_Total();
             double total_square_sum = GetTotalSquareSum();
             double total_variance = total_square_sum / df_total;            
@@ -733,8 +727,7 @@ namespace RegressionStatistics
 
         public double GetPredictedVariance_Y()
         {
-            // Refreshes predictions before summing them, because the predicted square sum does not
-            // do this itself.
+            // Refreshes predictions before summing them; the predicted square sum does so too.
             GetYVals_Predicted();
             int df_regr = GetDegreesOfFreedom_Regression();
             int nRegressionCoeffsCount = _x_regr_func_args.GetLength(1);
@@ -745,8 +738,8 @@ namespace RegressionStatistics
 
         /// <summary>
         /// The calls before the ratio refresh the predictions and residuals as a side effect, and
-        /// the residual variance result is discarded. The ratio uses uncentered sums: predicted 13
-        /// against total 14 gives about 0.929.
+        /// the residual variance result is discarded. The ratio uses sums about the mean of Y:
+        /// predicted 1.8 against total 2 gives 0.9.
         /// </summary>
         public double GetRSquare()
         {
@@ -988,8 +981,8 @@ namespace RegressionStatistics
             
             double regression_square_sum = GetPredictedSquareSum();
             // Despite the names, these hold degrees of freedom, not variances. F is (predicted SS
-            // / coefficient count) / (RSS / (n - m)). The R² computed here is unused but refreshes
-            // the residuals.
+            // / coefficient count) / (RSS / (n - m)); both sums refresh the predictions they read.
+            // The R² computed here is unused but refreshes the residuals.
             double regression_variance = GetDegreesOfFreedom_Regression();
 
             double residual_square_sum = GetResidualSquareSum();
